@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SessionData
+{
+    public string sessionStartTime;
+    public string sessionLength;
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StartEventCheck : MonoBehaviour
+{
+    public bool isStartCalled;
+    void Start()
+    {
+        isStartCalled = true;
+    }
+}
