@@ -1,0 +1,7 @@
+// Commands for issue 8's jobs.
+static partial class Program
+{
+    static void RegisterRewards()
+    {
+    }
+}
