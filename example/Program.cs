@@ -26,6 +26,7 @@ static partial class Program
         RegisterStore();
         RegisterAds();
         RegisterRewards();
+        RegisterAnimation();
         RegisterAnalytics();
         Scene.Load();
         IEnumerable<string> lines = args.Length > 0 ? args : ReadLines();

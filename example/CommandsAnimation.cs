@@ -1,0 +1,7 @@
+// Commands for issue 8's animation events.
+static partial class Program
+{
+    static void RegisterAnimation()
+    {
+    }
+}
