@@ -7,5 +7,6 @@ public static class Scene
     public static void Load()
     {
         EngineHost.Reset();
+        new GameObject("VmaxAdManager").AddComponent<VmaxAdManager>();
     }
 }

@@ -101,6 +101,37 @@ public partial class AnalyticsManager : MonoBehaviour {
 		SendFirebaseEvent (eventName);
 	}
 
+	//METHOD RECORDS THE EVENT FOR AMAZON IN THE LOCAL CSV (THE AMAZON SDK ITSELF IS OFF)
+	public void SendAnalyticsEventForAmazon(AnalyticsEventName eventName) {
+		if (!enableAmazonAnalytics)
+			return;
+
+		eventFired = eventName.ToString ();
+		paramDict.Clear ();
+		paramDict.Add ("udid", SystemInfo.deviceUniqueIdentifier);
+		paramDict.Add ("content_city_number", Global.cityID.ToString ());
+		paramDict.Add ("content_level_number", Global.levelNoForAnalytics.ToString ());
+		paramDict.Add ("player_level", PlayerExperience.PL.ToString ());
+		paramDict.Add ("wallet_balance_gc", GameManager.TC.ToString ());
+		paramDict.Add ("wallet_balance_pc", GameManager.TG.ToString ());
+		paramDict.Add ("session_count", Global.SessionCount.ToString ());
+		if (eventName == AnalyticsEventName.level_attempt || eventName == AnalyticsEventName.challenge_level_attempt) {
+			paramDict.Add ("attempt_count", attemptCount.ToString ());
+			paramDict.Add ("attempt_result", attemptResult);
+		}
+		localDBStringFormator (eventFired, string.Join (";", paramDict.Select (p => p.Key + ":" + p.Value).ToArray ()));
+	}
+
+	//METHOD SENDS ANALYTICS TO FIREBASE
+	public void SendFirebaseEvent(AnalyticsEventName eventName) {
+		if (enableFirebaseAnalytics && FirebaseAnalyticsEvents.isFirebaseInitialized) {
+			Firebase.Analytics.FirebaseAnalytics.LogEvent (eventName.ToString (),
+				new Firebase.Analytics.Parameter ("content_city_number", Global.cityID),
+				new Firebase.Analytics.Parameter ("content_level_number", Global.levelNoForAnalytics),
+				new Firebase.Analytics.Parameter ("player_level", PlayerExperience.PL));
+		}
+	}
+
 	public void CalculateTrackerID() {
 
 		if( Global.udidForAmazonaPart1 == 0 ){

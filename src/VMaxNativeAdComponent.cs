@@ -57,9 +57,8 @@ public class VMaxNativeAdComponent : MonoBehaviour
     private VmaxNativeAd nativeAd;
     private IResponseParser responseParser;
     /// <summary>
-    /// Must hold the number of downloads to wait for. At 1, the first good sprite brings it to 0
-    /// and wires the click. Left at 0, it drops to -1, and neither the click nor AdViewDidCacheAd
-    /// happens.
+    /// The number of downloads to wait for; DownloadImage counts each one, and the last good
+    /// sprite brings it to 0 and wires the click.
     /// </summary>
     public int ImageCount = 0;
 
@@ -204,6 +203,7 @@ public class VMaxNativeAdComponent : MonoBehaviour
     }
     public void DownloadImage(string url, Image image)
     {
+        ImageCount++;
         vmaxNativeUtil.downloadImg(this, url, image);
     }
 

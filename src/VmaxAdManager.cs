@@ -90,6 +90,10 @@ public class VmaxAdManager : MonoBehaviour
         vMaxPluginIncentVideo.setRequestCode(1);
         vMaxPluginIncentVideo.setAdListener();
         vMaxPluginIncentVideo.initRewardedVideo(walletElementName);
+        vMaxPluginInterstial = new VMAXPlugin("INTERSTITIAL_AD_SPOT_ID", VMAXPlugin.UX_INTERSTITIAL, false);
+        vMaxPluginInterstial.setCallbackHandlerName(gameObject.name);
+        vMaxPluginInterstial.setRequestCode(2);
+        vMaxPluginInterstial.setAdListener();
         updateVideoWatchedDailyBasis();
         // Caching starts right away, so adViewDidCacheAd with code 1 can mark a video available
         // before anyone calls ShowIncentVideoAd.

@@ -1,0 +1,8 @@
+/*
+ * Mission goals for Missions23, numbered from 0 in declaration order; no goal is named in the code yet.
+ */
+using UnityEngine;
+
+public enum Mission23Ids
+{
+}

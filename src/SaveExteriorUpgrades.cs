@@ -1,0 +1,4 @@
+// One exterior upgrade's saved state in the save; the slots are sized by GameData.
+[System.Serializable]
+public class SaveExteriorUpgrades {
+}
