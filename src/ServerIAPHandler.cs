@@ -490,7 +490,7 @@ public class ServerIAPHandler : MonoBehaviour
                 fullData["Payer"] = node;
             }
         }
-        if (InAppPurchaseScript.typeOfPayer == PAYMENT_FREQUENCY.NON_PAYER)
+        if (InAppPurchaseScript.typeOfPayer == TypeOfPayer.NonPayer)
         {
             serverControlJSONData = fullData["NonPayer"].ToString();
         }
