@@ -90,11 +90,13 @@ namespace UnityEngine
         }
 
         /// The rotation whose forward is the given direction (up is (0,1,0)).
-        public static Quaternion LookRotation(Vector3 forward)
+        public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
+
+        public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
         {
             Vector3 f = forward.normalized;
             if (f == Vector3.zero) return identity;
-            Vector3 r = Vector3.Cross(Vector3.up, f).normalized;
+            Vector3 r = Vector3.Cross(upwards, f).normalized;
             if (r == Vector3.zero) r = Vector3.right;
             Vector3 u = Vector3.Cross(f, r);
             float m00 = r.x, m11 = u.y, m22 = f.z, trace = m00 + m11 + m22;
@@ -147,6 +149,7 @@ namespace UnityEngine
     {
         public float x, y, width, height;
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+        public Vector2 size => new Vector2(width, height);
         public bool Contains(Vector2 p) => p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
         public bool Contains(Vector3 p) => Contains((Vector2)p);
     }
