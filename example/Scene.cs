@@ -1,12 +1,60 @@
 // Does what the game's scenes do in Unity: creates the game objects with the game's real components.
 // Shared by the example host and the tests.
+using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Scene
 {
+    static Text Label(string name) => new GameObject(name).AddComponent<Text>();
+
+    static GameObject Hidden(string name)
+    {
+        var go = new GameObject(name);
+        go.SetActive(false);
+        return go;
+    }
+
     public static void Load()
     {
         EngineHost.Reset();
+        new GameObject("ServerDataHandler").AddComponent<ServerDataHandler>().loadingText = Label("LoadingText");
+
+        var menu = new GameObject("MenuSystem");
+        var menuSystem = menu.AddComponent<MenuSystem>();
+        menuSystem.cloudObject = Hidden("Cloud");
+        menuSystem.loadingObj = Hidden("Loading");
+        menuSystem.tipsObj = Hidden("Tips");
+        menu.AddComponent<StoreMenuState>().freeVideoPack = Hidden("FreeVideoPack");
+        menu.AddComponent<AchievementsState>().questRewardTexts = new[] { Label("Quest1"), Label("Quest2"), Label("Quest3") };
+        var result = menu.AddComponent<LevelResultState>();
+        result.RateUspopup = Hidden("RateUsPopup");
+        result.missionButton = new GameObject("MissionButton").AddComponent<Button>();
+        result.resultScreenNextButton = new GameObject("NextButton").AddComponent<Button>();
+
+        var mainMenu = new GameObject("MainMenuState").AddComponent<MainMenuState>();
+        mainMenu.coinsText = Label("Coins");
+        mainMenu.gemsText = Label("Gems");
+        mainMenu.levelText = Label("Level");
+        mainMenu.notificationPopUp = Hidden("NotificationPopUp");
+        mainMenu.notificationTitle = Label("NotificationTitle");
+        mainMenu.notificationMessage = Label("NotificationMessage");
+        mainMenu.levelUpPopUp = Hidden("LevelUpPopUp");
+
+        var sound = new GameObject("SoundManager");
+        sound.AddComponent<SoundManager>().sfxSource = sound.AddComponent<AudioSource>();
+        sound.GetComponent<SoundManager>().clips = new AudioClip[Enum.GetValues(typeof(SoundState)).Length];
+        for (int i = 0; i < sound.GetComponent<SoundManager>().clips.Length; i++)
+            sound.GetComponent<SoundManager>().clips[i] = new AudioClip();
+
+        new GameObject("InAppPurchaseScript").AddComponent<InAppPurchaseScript>();
+        new GameObject("DailyRewardSystem").AddComponent<DailyRewardSystem>().dailyRewardPopup = Hidden("DailyRewardPopup");
+        var onBoarding = new GameObject("OnBoarding").AddComponent<OnBoarding>();
+        onBoarding.hourGlassObject = Hidden("HourGlass");
+        onBoarding.inGameOnBoardingObjects = new[] { Hidden("AchievementTapOnMissionBtn"), Hidden("MissionTapHereMsg1") };
+        new GameObject("MissionSystemManager").AddComponent<MissionSystemManager>();
+        new GameObject("InGameState").AddComponent<InGameState>().refillPlusButton = new GameObject("RefillPlus").AddComponent<Button>();
+        new GameObject("CitySelectionState").AddComponent<CitySelectionState>().menuHUD = new GameObject("MenuHUD");
         new GameObject("VmaxAdManager").AddComponent<VmaxAdManager>();
     }
 }
