@@ -56,5 +56,6 @@ public static class Scene
         new GameObject("InGameState").AddComponent<InGameState>().refillPlusButton = new GameObject("RefillPlus").AddComponent<Button>();
         new GameObject("CitySelectionState").AddComponent<CitySelectionState>().menuHUD = new GameObject("MenuHUD");
         new GameObject("VmaxAdManager").AddComponent<VmaxAdManager>();
+        new GameObject("ServerIAPHandler").AddComponent<ServerIAPHandler>();
     }
 }

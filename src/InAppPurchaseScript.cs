@@ -1,9 +1,11 @@
-// Coins and gems of each store pack, read from the "iapData" part of the game data, and the
-// crediting of a bought pack once its coin animation has ended.
+// Coins and gems of each store pack, read from the "iapData" part of the game data, the
+// crediting of a bought pack once its coin animation has ended, and of the server store's
+// purchases that ServerIAPHandler completes.
 using System;
 using System.Collections.Generic;
 using SimpleJSON;
 using UnityEngine;
+using UnityEngine.Purchasing;
 
 public class InAppPurchaseScript : MonoBehaviour {
 
@@ -21,6 +23,22 @@ public class InAppPurchaseScript : MonoBehaviour {
 	void Awake()
 	{
 		instance = this;
+	}
+
+	void Start()
+	{
+		if (ServerIAPHandler.Instance != null)
+			ServerIAPHandler.Instance.PurchaseComplete += OnServerPurchaseComplete;
+	}
+
+	void OnServerPurchaseComplete(JSONNode data, PurchaseEventArgs e, PurchasedProduct product)
+	{
+		productSKU = product.SKU;
+		GameManager.TC += int.Parse(product.RewardCoins);
+		GameManager.TG += int.Parse(product.RewardGems);
+		Global.noOfPurchasesDone++;
+		typeOfPayer = TypeOfPayer.Payer;
+		MainMenuState.instance.UpdateTreasury();
 	}
 
 	public static void ParseIAPData(string jsonString)

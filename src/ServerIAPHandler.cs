@@ -630,6 +630,10 @@ public class ServerIAPHandler : MonoBehaviour
                 }
             }
         }
+        if (PurchaseComplete != null)
+        {
+            PurchaseComplete.Invoke(node, e, product);
+        }
     }
 
     public MonoBehaviour GetMonoBehaviour()

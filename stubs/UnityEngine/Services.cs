@@ -120,6 +120,7 @@ namespace UnityEngine
         public byte[] bytes { get; }
         public string text => System.Text.Encoding.UTF8.GetString(bytes).TrimStart('\uFEFF');
         public TextAsset(byte[] bytes) { this.bytes = bytes; }
+        public override string ToString() => text;
     }
 
     public static class Resources
