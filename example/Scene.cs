@@ -25,7 +25,10 @@ public static class Scene
         menuSystem.cloudObject = Hidden("Cloud");
         menuSystem.loadingObj = Hidden("Loading");
         menuSystem.tipsObj = Hidden("Tips");
-        menu.AddComponent<StoreMenuState>().freeVideoPack = Hidden("FreeVideoPack");
+        var store = menu.AddComponent<StoreMenuState>();
+        store.freeVideoPack = Hidden("FreeVideoPack");
+        store.freePackCoinValues = new[] { 100, 200, 300 };
+        store.freePackGemValues = new[] { 1, 2, 3 };
         menu.AddComponent<AchievementsState>().questRewardTexts = new[] { Label("Quest1"), Label("Quest2"), Label("Quest3") };
         var result = menu.AddComponent<LevelResultState>();
         result.RateUspopup = Hidden("RateUsPopup");
