@@ -1,4 +1,4 @@
-// Commands for issue 7's jobs.
+// Commands for the ad jobs: rewarded video, interstitial and native icon ad.
 using System;
 using System.IO;
 using UnityEngine;

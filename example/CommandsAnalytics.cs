@@ -1,4 +1,4 @@
-// Commands for issue 9's jobs.
+// Commands for the analytics and push topic jobs.
 static partial class Program
 {
     static void RegisterAnalytics()

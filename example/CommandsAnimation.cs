@@ -1,4 +1,4 @@
-// Commands for issue 8's animation events.
+// Commands for the animation event jobs.
 static partial class Program
 {
     static void RegisterAnimation()

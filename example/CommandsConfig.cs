@@ -1,4 +1,4 @@
-// Commands for issue 5's jobs.
+// Commands for the game balance and ad config load jobs.
 using System;
 using System.IO;
 using AdAssemblyCSharp;

@@ -1,4 +1,4 @@
-// Commands for issue 8's jobs.
+// Commands for the flying reward jobs.
 static partial class Program
 {
     static void RegisterRewards()

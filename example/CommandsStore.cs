@@ -1,4 +1,4 @@
-// Commands for issue 6's jobs.
+// Commands for the server store and purchase jobs.
 using System;
 using SimpleJSON;
 using UnityEngine;
@@ -20,10 +20,10 @@ static partial class Program
 
     static void RegisterStore()
     {
-        Add("store-online", "store-online [price]: report internet (set FOODTRUCK_WEB to a local server) and give each sku that localized price", a =>
+        Add("store-online", "store-online [price]: report internet (set GAME_WEB to a local server) and give each sku that localized price", a =>
         {
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-            foreach (string sku in new[] { "foodtruck.starterpack", "foodtruck.coinpack1", "foodtruck.gempack1" })
+            foreach (string sku in new[] { "game.starterpack", "game.coinpack1", "game.gempack1" })
                 StoreStandIn.LocalizedPrices[sku] = a.Length > 0 ? a[0] : "0,99 €";
         });
         Add("store-load", "run the splash scene until the server store is loaded", a =>

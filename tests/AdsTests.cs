@@ -1,4 +1,4 @@
-// Issue 7: rewarded video, interstitial and native icon ad through the VMAX stand-in.
+// Rewarded video, interstitial and native icon ad through the VMAX stand-in.
 using System;
 using System.IO;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Issue 5: game balance and ad config load through ConfigResponse, AdConfigResponse and ServerDataHandler.
+// Game balance and ad config load through ConfigResponse, AdConfigResponse and ServerDataHandler.
 using System.IO;
 using AdAssemblyCSharp;
 using AssemblyCSharp;

@@ -53,7 +53,7 @@ namespace UnityEngine
             ["com.google.android.gms.ads.identifier.AdvertisingIdClient.getAdvertisingIdInfo"] = a => new AndroidJavaObject("com.google.android.gms.ads.identifier.AdvertisingIdClient$Info", true),
             ["com.google.android.gms.ads.identifier.AdvertisingIdClient$Info.getId"] = a => AdvertisingId,
             [AppInfo + ".getAndroidId"] = a => SystemInfo.deviceUniqueIdentifier.Substring(0, 16),
-            [AppInfo + ".getPackageName"] = a => "com.example.foodtruck",
+            [AppInfo + ".getPackageName"] = a => "com.example.game",
             [AppInfo + ".getVersionName"] = a => Application.version,
             [AppInfo + ".getVersionCode"] = a => "1",
             [AppInfo + ".getCompleteDeviceInfo"] = a => "{\"deviceModel\":\"" + SystemInfo.deviceModel + "\",\"localeCountry\":\"" + CountryCode + "\"}",

@@ -145,7 +145,7 @@ namespace UnityEngine
         public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, Options);
     }
 
-    /// Downloads a file:// or http(s):// address. Setting FOODTRUCK_WEB (e.g. http://127.0.0.1:8080) sends
+    /// Downloads a file:// or http(s):// address. Setting GAME_WEB (e.g. http://127.0.0.1:8080) sends
     /// every http(s) request to that server instead of the address's own host; without it, addresses that are
     /// not on this machine fail at once, since these machines have no internet.
     public class WWW : CustomYieldInstruction, IDisposable
@@ -163,7 +163,7 @@ namespace UnityEngine
         public static string Redirect(string address)
         {
             var uri = new Uri(address);
-            string web = Environment.GetEnvironmentVariable("FOODTRUCK_WEB");
+            string web = Environment.GetEnvironmentVariable("GAME_WEB");
             if (!string.IsNullOrEmpty(web)) return web.TrimEnd('/') + uri.PathAndQuery;
             if (!uri.IsLoopback) throw new HttpRequestException("no internet on this machine: " + uri.Host);
             return address;
