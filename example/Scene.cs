@@ -15,6 +15,73 @@ public static class Scene
         return go;
     }
 
+    static GameObject Child(Transform parent, string name, bool active = true)
+    {
+        var go = active ? new GameObject(name) : Hidden(name);
+        go.transform.SetParent(parent);
+        return go;
+    }
+
+    static readonly Type[] Kitchens = { null, null, null, null, typeof(SandwichKitchenManager), null, typeof(BBQKitchenManager),
+        typeof(BreakfastKitchenManager), typeof(WaffleKitchenManager), typeof(IcecreamKitchenManager), typeof(BubbleTeaKitchenManager),
+        typeof(FishAndChipsKitchenManager), typeof(AlpineKitchenManager), typeof(TapasKitchenManager), null };
+
+    /// The city scene (under one root): its kitchen manager and special-item shelf, with one piece, sprite and shadow a
+    /// slot and one sprite set an upgrade level. Awake runs as the scene loads; Start (Fill) on the next tick.
+    public static SpecialItem2 Shelf(int city, int pieces = 5)
+    {
+        Global.cityID = city;
+        var root = new GameObject("City" + city).transform;
+        if (city == 3) Child(root, "Platform").AddComponent<BoxCollider>().enabled = false;
+        if (Kitchens[city] != null)
+        {
+            var kitchen = Child(root, "KitchenManager", false);
+            var manager = kitchen.AddComponent(Kitchens[city]);
+            Kitchens[city].GetField("refillSpecialItem").SetValue(manager, Child(kitchen.transform, "RefillSpecialItem"));
+            if (manager is BBQKitchenManager bbq) (bbq.dustBinCollider = kitchen.AddComponent<BoxCollider>()).enabled = false;
+            kitchen.SetActive(true);
+        }
+        var shelf = Child(root, "SpecialItem2", false);
+        var item = shelf.AddComponent<SpecialItem2>();
+        shelf.AddComponent<BoxCollider>().enabled = false;
+        item.specialItem2UpgradeSprites = shelf.AddComponent<SpecialItem2UpgradeSprites>();
+        item.specialItem2UpgradeSprites.specialItem2Upgrade = new SpecialItem2UpgradeSprites.UpgradeSprites[4];
+        for (int level = 0; level < 4; level++)
+        {
+            var set = item.specialItem2UpgradeSprites.specialItem2Upgrade[level] = new SpecialItem2UpgradeSprites.UpgradeSprites { sprites = new Sprite[pieces] };
+            for (int i = 0; i < pieces; i++) set.sprites[i] = new Sprite { name = $"level{level}-{i}" };
+        }
+        item.specialItem2SpriteRenderer = new SpriteRenderer[pieces];
+        item.shadowObj = new GameObject[pieces];
+        for (int i = 0; i < pieces; i++)
+        {
+            var piece = Child(shelf.transform, "Piece" + i, false);
+            piece.AddComponent<ProductDetails>();
+            item.specialItem2SpriteRenderer[i] = piece.AddComponent<SpriteRenderer>();
+            item.shadowObj[i] = Child(root, "Shadow" + i);
+        }
+        shelf.SetActive(true);
+        return item;
+    }
+
+    /// An animated object with its animation event handlers: the result screen's stars (each with its sound), the
+    /// splash cloud sound and the level selection's gem badge and tool tip.
+    public static AnimationEvents Animated(int stars)
+    {
+        var events = new GameObject("Animated").AddComponent<AnimationEvents>();
+        events.stars = new GameObject[stars];
+        for (int i = 0; i < stars; i++) (events.stars[i] = Child(events.transform, "Star" + (i + 1))).AddComponent<AudioSource>();
+        var splash = Child(events.transform, "SoundManagerForSplash").AddComponent<SoundManagerForSplash>();
+        splash.sfxSource = splash.gameObject.AddComponent<AudioSource>();
+        events.soundManagerForSplashObj = splash;
+        events.cloudWoosh = new AudioClip();
+        events.levelselection = Child(events.transform, "LevelSelection").AddComponent<LevelSelection>();
+        events.levelselection.gems30 = Child(events.transform, "Gems30");
+        events.levelselection.spaceStreetToolTip = Child(events.transform, "SpaceStreetToolTip");
+        Child(events.levelselection.spaceStreetToolTip.transform, "ToolTipArrow").AddComponent<Animator>();
+        return events;
+    }
+
     public static void Load()
     {
         EngineHost.Reset();
@@ -60,5 +127,10 @@ public static class Scene
         new GameObject("CitySelectionState").AddComponent<CitySelectionState>().menuHUD = new GameObject("MenuHUD");
         new GameObject("VmaxAdManager").AddComponent<VmaxAdManager>();
         new GameObject("ServerIAPHandler").AddComponent<ServerIAPHandler>();
+        new GameObject("GameData").AddComponent<GameData>();
+        new GameObject("AnalyticsManager").AddComponent<AnalyticsManager>();
+        new GameObject("GoogleCloudSave").AddComponent<GoogleCloudSave>().resetSyncPopUp = Hidden("ResetSyncPopUp");
+        menuSystem.cloudObject.transform.SetParent(new GameObject("CloudCanvas").transform);
+        CitySelectionState.instance.menuHUD.transform.SetParent(Hidden("MenuHUDCanvas").transform);
     }
 }

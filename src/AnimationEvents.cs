@@ -183,7 +183,7 @@ public class AnimationEvents : MonoBehaviour
 
 	public void PlaySoundStar2()
 	{
-		if(stars.Length>0)
+		if(stars.Length>1)
         {
 			if (stars[1] != null && stars[1].activeSelf == true)
 			{
@@ -201,7 +201,7 @@ public class AnimationEvents : MonoBehaviour
 
 	public void PlaySoundStar3()
 	{
-		if(stars.Length>0)
+		if(stars.Length>2)
 		{
 			if (stars[2] != null && stars[2].activeSelf == true)
 			{

@@ -19,15 +19,15 @@ public class GameData : MonoBehaviour
 	/// </summary>
 	public static GameData instance;
 	/// <summary>
-	/// DefineSize writes into this record's fields without creating the record itself, so it must
-	/// already be non-null when DefineSize runs.
+	/// DefineSize writes into this record's fields without creating the record itself; it is
+	/// created with the component, as Unity's serializer does.
 	/// </summary>
-	public AllGameData allGameData;
+	public AllGameData allGameData = new AllGameData();
 	/// <summary>
 	/// DefineSize gives this second record its own star, unlocked-level, unlocked-city, achievement
 	/// and challenge arrays, but no per-city kitchen or mission arrays.
 	/// </summary>
-	public PBGameData pBGameData;
+	public PBGameData pBGameData = new PBGameData();
 
 	/// <summary>
 	/// Raised only at the end of DefineSize, after the loop has finished. Nothing here clears it,

@@ -585,8 +585,7 @@ public class SpecialItem2 : MonoBehaviour {
 			break;
 		case 1:
 			if (Global.ChocolateTruffleCount > 0) {
-				// Cities 1 to 3 and 14 guard on the count, so a call at zero stock changes
-				// nothing.
+				// Every city guards on the count, so a call at zero stock changes nothing.
 				shadowObj [transform.childCount - Global.ChocolateTruffleCount].SetActive (false);
 				Global.ChocolateTruffleCount--;
 				selectedPeace.gameObject.SetActive (false);
@@ -610,8 +609,7 @@ public class SpecialItem2 : MonoBehaviour {
 			}
 			break;
 		case 4:
-			// From here through city 13, the guard is the unlock flag rather than the count.
-			if (Global.CookiesUnlocked > 0) {
+			if (Global.CookiesCount > 0) {
 				shadowObj [transform.childCount - Global.CookiesCount].SetActive (false);
 				Global.CookiesCount--;
 				selectedPeace.gameObject.SetActive (false);
@@ -619,7 +617,7 @@ public class SpecialItem2 : MonoBehaviour {
 			}
 			break;
 		case 5:
-			if (Global.AsianPuddingUnlocked > 0) {
+			if (Global.AsianPuddingCount > 0) {
 				shadowObj [transform.childCount - Global.AsianPuddingCount].SetActive (false);
 				Global.AsianPuddingCount--;
 				selectedPeace.gameObject.SetActive (false);
@@ -627,7 +625,7 @@ public class SpecialItem2 : MonoBehaviour {
 			}
 			break;
 		case 6:
-			if (Global.BBQKeyLimePieUnlock > 0) {
+			if (Global.BBQKeyLimePieCount > 0) {
 				shadowObj [transform.childCount - Global.BBQKeyLimePieCount].SetActive (false);
 				Global.BBQKeyLimePieCount--;
 				selectedPeace.gameObject.SetActive (false);
@@ -635,15 +633,15 @@ public class SpecialItem2 : MonoBehaviour {
 			}
 			break;
 		case 7:
-			if (Global.BreakfastDanishPastryUnlock > 0) {
+			if (Global.BreakfastDanishPastryCount > 0) {
 				// City 7 lowers the count and hides the piece but does not touch the shadow
 				// objects.
 				Global.BreakfastDanishPastryCount--;
 				selectedPeace.gameObject.SetActive (false);
 				selectedPeace = null;
 			}	
-			// The refill plus button is enabled on every delivery in this city, whether or not the
-			// item is unlocked.
+			// The refill plus button is enabled on every delivery in this city, whether or not a
+			// piece was left.
 			InGameState.instance.EnableRefillPlusButton ();
 			// At zero stock the collider goes off. Fill turns it back on once the count is above
 			// zero, and Awake does so when the item is also unlocked.
@@ -652,7 +650,7 @@ public class SpecialItem2 : MonoBehaviour {
 			}
 			break;
 		case 8:
-			if (Global.CupCakeUnlocked > 0) {
+			if (Global.CupCakeCount > 0) {
 				shadowObj [transform.childCount - Global.CupCakeCount].SetActive (false);
 				Global.CupCakeCount--;
 				selectedPeace.gameObject.SetActive (false);
@@ -667,7 +665,7 @@ public class SpecialItem2 : MonoBehaviour {
 
 			break;
 		case 9:
-			if (Global.CakePopUnlock > 0) {
+			if (Global.CakePopCount > 0) {
 				shadowObj [transform.childCount - Global.CakePopCount].SetActive (false);
 				Global.CakePopCount--;
 				selectedPeace.gameObject.SetActive (false);
@@ -679,7 +677,7 @@ public class SpecialItem2 : MonoBehaviour {
 			}
 			break;
 		case 10:
-			if (Global.BubbleTeaFortuneCookiesUnlock > 0) {
+			if (Global.BubbleTeaFortuneCookiesCount > 0) {
 				shadowObj [transform.childCount - Global.BubbleTeaFortuneCookiesCount].SetActive (false);
 				Global.BubbleTeaFortuneCookiesCount--;
 				selectedPeace.gameObject.SetActive (false);
@@ -691,7 +689,7 @@ public class SpecialItem2 : MonoBehaviour {
 			}
 			break;
 		case 11:
-			if (Global.FishAndChipsCherryTratUnlock > 0) {
+			if (Global.FishAndChipsCherryTratCount > 0) {
 				// Cities 11 to 13 leave the collider on at zero stock; only cities 7 to 10 switch
 				// it off in this method.
 				shadowObj [transform.childCount - Global.FishAndChipsCherryTratCount].SetActive (false);
@@ -701,7 +699,7 @@ public class SpecialItem2 : MonoBehaviour {
 			}
 			break;
 		case 12:
-			if (Global.AlpineBlackForestCakeUnlocked > 0) {
+			if (Global.AlpineBlackForestCakeCount > 0) {
 				shadowObj [transform.childCount - Global.AlpineBlackForestCakeCount].SetActive (false);
 				Global.AlpineBlackForestCakeCount--;
 				selectedPeace.gameObject.SetActive (false);
@@ -709,7 +707,7 @@ public class SpecialItem2 : MonoBehaviour {
 			}
 			break;
 		case 13:
-			if (Global.IsTapasTresLechesCakeUnlock > 0) {
+			if (Global.TapasTresLechesCakeCount > 0) {
 				shadowObj [transform.childCount - Global.TapasTresLechesCakeCount].SetActive (false);
 				Global.TapasTresLechesCakeCount--;
 				selectedPeace.gameObject.SetActive (false);
@@ -717,7 +715,7 @@ public class SpecialItem2 : MonoBehaviour {
 			}
 			break;
 		case 14:
-			// Same path as cities 1 to 3: guard on the count, hide the shadow, lower the count,
+			// Same path as cities 1 to 6: guard on the count, hide the shadow, lower the count,
 			// hide the piece.
 			if (Global.TessaractChurrosCount > 0) {
 				shadowObj [transform.childCount - Global.TessaractChurrosCount].SetActive (false);
