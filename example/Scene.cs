@@ -59,6 +59,8 @@ public static class Scene
         new GameObject("InGameState").AddComponent<InGameState>().refillPlusButton = new GameObject("RefillPlus").AddComponent<Button>();
         new GameObject("CitySelectionState").AddComponent<CitySelectionState>().menuHUD = new GameObject("MenuHUD");
         new GameObject("VmaxAdManager").AddComponent<VmaxAdManager>();
+        new GameObject("FirebaseAnalyticsEvents").AddComponent<FirebaseAnalyticsEvents>();
         new GameObject("ServerIAPHandler").AddComponent<ServerIAPHandler>();
+        new GameObject("AnalyticsManager").AddComponent<AnalyticsManager>();
     }
 }
