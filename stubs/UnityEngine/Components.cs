@@ -139,5 +139,11 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public bool isKinematic;
+
+        /// Unity's physics step: a dynamic body moves by its velocity over one fixed step.
+        internal void Step()
+        {
+            if (!isKinematic) transform.position += (Vector3)velocity * Time.fixedDeltaTime;
+        }
     }
 }
