@@ -192,9 +192,8 @@ public class MoveCollectable : MonoBehaviour
             enableCoroutine = true;
             enableFixedUpdate = false;
 
-            // StartCoroutine runs CoinMovement at once, up to its first yield. Its first pass
-            // moves zero distance because lerpTime is still 0, so a targetPos set by the caller
-            // after Awake is used from the next frame on.
+            // StartCoroutine runs CoinMovement at once, up to its first yield, which comes before
+            // any test, so the targetPos and flags the caller sets after Awake are used.
             StartCoroutine (CoinMovement());
         }
         else
@@ -899,6 +898,7 @@ public class MoveCollectable : MonoBehaviour
     /// </summary>
     IEnumerator CoinMovement ()
     {
+        yield return null;
         // Checked once, on the first resume. Flipping enableCoroutine later does not stop a loop
         // that is already running.
         if(enableCoroutine)
