@@ -15,6 +15,19 @@ public static class Scene
         return go;
     }
 
+    static GameObject Collectable(string name)
+    {
+        var prefab = GameObject.Prefab(name);
+        prefab.AddComponent<Rigidbody2D>();
+        var move = prefab.AddComponent<MoveCollectable>();
+        move.speed = 4;
+        move.particleAnimatorUnscaleTime = new ParticleAnimatorUnscaleTime[0];
+        move.particleSystemRenderer = new ParticleSystemRenderer[0];
+        return prefab;
+    }
+
+    static Animator Hud(string name) => new GameObject(name).AddComponent<Animator>();
+
     public static void Load()
     {
         EngineHost.Reset();
@@ -60,5 +73,16 @@ public static class Scene
         new GameObject("CitySelectionState").AddComponent<CitySelectionState>().menuHUD = new GameObject("MenuHUD");
         new GameObject("VmaxAdManager").AddComponent<VmaxAdManager>();
         new GameObject("ServerIAPHandler").AddComponent<ServerIAPHandler>();
+        new GameObject("AnalyticsManager").AddComponent<AnalyticsManager>();
+        var rewards = new GameObject("GenerateCollectableCoins").AddComponent<GenerateCollectableCoins>();
+        rewards.parentObj = new GameObject("InGameHUD").transform;
+        rewards.coinObj = Collectable("Coin");
+        rewards.coinObjInGame = Collectable("CoinInGame");
+        rewards.goldObj = Collectable("Gold");
+        rewards.xpObj = Collectable("XP");
+        rewards.inGameHUDCoinAnimator = Hud("InGameHUDCoin");
+        rewards.inMenuHUDCoinAnimator = Hud("MenuHUDCoin");
+        rewards.inMenuHUDGoldAnimator = Hud("MenuHUDGold");
+        rewards.inMenuHUDXPAnimator = Hud("MenuHUDXP");
     }
 }
