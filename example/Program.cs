@@ -28,6 +28,7 @@ static partial class Program
         RegisterRewards();
         RegisterAnimation();
         RegisterAnalytics();
+        RegisterAndroid();
         Scene.Load();
         IEnumerable<string> lines = args.Length > 0 ? args : ReadLines();
         int failed = 0;

@@ -60,5 +60,6 @@ public static class Scene
         new GameObject("CitySelectionState").AddComponent<CitySelectionState>().menuHUD = new GameObject("MenuHUD");
         new GameObject("VmaxAdManager").AddComponent<VmaxAdManager>();
         new GameObject("ServerIAPHandler").AddComponent<ServerIAPHandler>();
+        new GameObject("AndroidNative").AddComponent<AndroidNative>();
     }
 }

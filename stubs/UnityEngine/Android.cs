@@ -21,7 +21,7 @@ namespace UnityEngine
         public static string ReferrerData = "";
         public static bool HasGoogleAccount = true;
         public static string AdvertisingId = "38400000-8cf0-11bd-b23e-10b96e40000d";
-        /// Every Java call, as "Class.method(arg, ...)".
+        /// Every Java call, as "Class.method(arg, ...)"; a java.lang.String argument shows its text.
         public static readonly List<string> Calls = new List<string>();
         static int nextNotificationId;
         static int nextLocalNotificationId;
@@ -81,7 +81,7 @@ namespace UnityEngine
 
         internal static object Run(string className, string member, object[] args)
         {
-            Calls.Add(className + "." + member + "(" + string.Join(", ", args.Select(a => a is AndroidJavaObject o ? o.className : a)) + ")");
+            Calls.Add(className + "." + member + "(" + string.Join(", ", args) + ")");
             if (!Methods.TryGetValue(className + "." + member, out var run))
                 throw new AndroidJavaException("java.lang.NoSuchMethodError: no method with name='" + member + "' in class " + className);
             return run(args);
