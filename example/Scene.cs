@@ -84,5 +84,6 @@ public static class Scene
         rewards.inMenuHUDCoinAnimator = Hud("MenuHUDCoin");
         rewards.inMenuHUDGoldAnimator = Hud("MenuHUDGold");
         rewards.inMenuHUDXPAnimator = Hud("MenuHUDXP");
+        new GameObject("AndroidNative").AddComponent<AndroidNative>();
     }
 }
