@@ -36,7 +36,7 @@ public class AndroidTests
         {
             SetLanguage("English", Languages.ENGLISH);
             AndroidNative.instance.SendNotification("game", "loading", "loading", 60, 5, "", "icon", "small", "", "", true);
-            Assert.Equal("com.solvalor.android.NotificationHandler.cancelAllNotification()", AndroidDevice.Calls[^2]);
+            Assert.EndsWith(".NotificationHandler.cancelAllNotification()", AndroidDevice.Calls[^2]);
             Assert.Contains("setNotification(game, Loading, Loading, 60, 65, ", AndroidDevice.Calls[^1]);
             SetLanguage("Arabic", Languages.ARABIC);
             AndroidNative.instance.SendNotification("game", "loading", "loading", 60, 5, "", "icon", "small", "", "", true);

@@ -26,22 +26,22 @@ namespace UnityEngine
         static int nextNotificationId;
         static int nextLocalNotificationId;
 
-        const string Solvalor = "com.solvalor.android.", Support = "com.dravario.unitytools.UnitySupport", AppInfo = "com.dravario.unitytools.NativeAppInfo";
+        const string Bridge = "com.solvalor.android.", Support = "com.dravario.unitytools.UnitySupport", AppInfo = "com.dravario.unitytools.NativeAppInfo";
 
         static readonly Dictionary<string, Func<object[], object>> Methods = new Dictionary<string, Func<object[], object>>
         {
-            [Solvalor + "AndroidNative.getCountryCode"] = a => CountryCode,
-            [Solvalor + "AndroidNative.hasDeviceGoogleAccount"] = a => HasGoogleAccount,
-            [Solvalor + "AndroidNative.showGallery"] = a => null,
-            [Solvalor + "AndroidNative.shareText"] = a => null,
-            [Solvalor + "AndroidNative.shareTextOnWhatsapp"] = a => null,
-            [Solvalor + "AndroidNative.shareImage"] = a => null,
-            [Solvalor + "AndroidNative.sendMail"] = a => null,
-            [Solvalor + "ReferrerListner.getReferrerData"] = a => ReferrerData,
-            [Solvalor + "NotificationHandler.setNotification"] = a => null,
-            [Solvalor + "NotificationHandler.cancelAllNotification"] = a => null,
-            [Solvalor + "NotificationHandler.cancelPendingNotification"] = a => null,
-            [Solvalor + "NotificationHandler.getNotificationID"] = a => ++nextNotificationId,
+            [Bridge + "AndroidNative.getCountryCode"] = a => CountryCode,
+            [Bridge + "AndroidNative.hasDeviceGoogleAccount"] = a => HasGoogleAccount,
+            [Bridge + "AndroidNative.showGallery"] = a => null,
+            [Bridge + "AndroidNative.shareText"] = a => null,
+            [Bridge + "AndroidNative.shareTextOnWhatsapp"] = a => null,
+            [Bridge + "AndroidNative.shareImage"] = a => null,
+            [Bridge + "AndroidNative.sendMail"] = a => null,
+            [Bridge + "ReferrerListner.getReferrerData"] = a => ReferrerData,
+            [Bridge + "NotificationHandler.setNotification"] = a => null,
+            [Bridge + "NotificationHandler.cancelAllNotification"] = a => null,
+            [Bridge + "NotificationHandler.cancelPendingNotification"] = a => null,
+            [Bridge + "NotificationHandler.getNotificationID"] = a => ++nextNotificationId,
             ["com.unity3d.player.UnityPlayer.currentActivity"] = a => new AndroidJavaObject("com.unity3d.player.UnityPlayerActivity", true),
             ["com.unity3d.player.UnityPlayerActivity.getApplicationContext"] = a => new AndroidJavaObject("android.content.Context", true),
             ["com.unity3d.player.UnityPlayerActivity.runOnUiThread"] = a => { ((AndroidJavaRunnable)a[0])(); return null; },
