@@ -153,11 +153,15 @@ namespace UnityEngine
         static readonly HttpClient Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly Task<byte[]> task;
         public string url { get; }
+        /// Downloads not yet answered; while any is, a frame of the player loop takes real time.
+        internal static int Pending;
 
         public WWW(string url)
         {
             this.url = url;
+            System.Threading.Interlocked.Increment(ref Pending);
             task = Fetch(url);
+            task.ContinueWith(t => System.Threading.Interlocked.Decrement(ref Pending));
         }
 
         public static string Redirect(string address)
