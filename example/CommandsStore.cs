@@ -37,5 +37,14 @@ static partial class Program
             ServerIAPHandler.Instance.BuyConsumable(a[0]);
             Console.WriteLine($"  store asked for: {string.Join(" ", StoreStandIn.Purchases)}; wallet: TC={GameManager.TC} TG={GameManager.TG}");
         });
+        Add("store-scene", "load the next scene (after store-load) and wait until the store data reaches a GetData listener again", a =>
+        {
+            if (ServerIAPHandler.Instance.serverControlLocalizedJSON == null) throw new InvalidOperationException("the store is not loaded yet; run store-load first");
+            JSONNode got = null;
+            ServerIAPHandler.Instance.GetData += (node, sprites) => got = node;
+            ServerDataHandler.instance.LoadNextScene();
+            EngineHost.RunUntil(() => got != null, 600);
+            Console.WriteLine($"  scene {UnityEngine.SceneManagement.SceneManager.GetActiveScene().name}: GetData listener got {(got == null ? "nothing" : $"store \"{got["miniStoreTitle"][0]["Title"].Value}\" with {got["iapMSData"].Count + got["iapCoinsData"].Count + got["iapGemsData"].Count} products")}");
+        });
     }
 }
