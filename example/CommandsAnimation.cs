@@ -51,6 +51,7 @@ static partial class Program
         var hud = CitySelectionState.instance.menuHUD;
         return new Dictionary<string, string>
         {
+            ["screen"] = MenuSystem.instance.stateObjects.FirstOrDefault(o => o.activeSelf)?.name ?? "-",
             ["back disabled"] = MenuSystem.isBackDisabled.ToString(),
             ["cloud (canvas)"] = $"{OnOff(MenuSystem.instance.cloudObject.activeSelf)} ({OnOff(MenuSystem.instance.cloudObject.transform.parent.gameObject.activeSelf)})",
             ["loading / tips"] = $"{OnOff(MenuSystem.instance.loadingObj.activeSelf)} / {OnOff(MenuSystem.instance.tipsObj.activeSelf)}",

@@ -1,6 +1,7 @@
 // Does what the game's scenes do in Unity: creates the game objects with the game's real components.
 // Shared by the example host and the tests.
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -105,6 +106,7 @@ public static class Scene
         menuSystem.cloudObject = Hidden("Cloud");
         menuSystem.loadingObj = Hidden("Loading");
         menuSystem.tipsObj = Hidden("Tips");
+        menuSystem.stateObjects = Enum.GetNames(typeof(StateID)).Select(Hidden).ToArray();
         var store = menu.AddComponent<StoreMenuState>();
         store.freeVideoPack = Hidden("FreeVideoPack");
         store.freePackCoinValues = new[] { 100, 200, 300 };
@@ -153,7 +155,9 @@ public static class Scene
         rewards.inMenuHUDGoldAnimator = Hud("MenuHUDGold");
         rewards.inMenuHUDXPAnimator = Hud("MenuHUDXP");
         new GameObject("AndroidNative").AddComponent<AndroidNative>();
-        new GameObject("GameData").AddComponent<GameData>();
+        var gameData = new GameObject("GameData").AddComponent<GameData>();
+        gameData.allGameData = new AllGameData();
+        gameData.pBGameData = new PBGameData();
         new GameObject("GoogleCloudSave").AddComponent<GoogleCloudSave>().resetSyncPopUp = Hidden("ResetSyncPopUp");
         menuSystem.cloudObject.transform.SetParent(new GameObject("CloudCanvas").transform);
         CitySelectionState.instance.menuHUD.transform.SetParent(Hidden("MenuHUDCanvas").transform);

@@ -19,15 +19,15 @@ public class GameData : MonoBehaviour
 	/// </summary>
 	public static GameData instance;
 	/// <summary>
-	/// DefineSize writes into this record's fields without creating the record itself; it is
-	/// created with the component, as Unity's serializer does.
+	/// DefineSize writes into this record's fields without creating the record itself, so it must
+	/// already be non-null when DefineSize runs.
 	/// </summary>
-	public AllGameData allGameData = new AllGameData();
+	public AllGameData allGameData;
 	/// <summary>
 	/// DefineSize gives this second record its own star, unlocked-level, unlocked-city, achievement
 	/// and challenge arrays, but no per-city kitchen or mission arrays.
 	/// </summary>
-	public PBGameData pBGameData = new PBGameData();
+	public PBGameData pBGameData;
 
 	/// <summary>
 	/// Raised only at the end of DefineSize, after the loop has finished. Nothing here clears it,

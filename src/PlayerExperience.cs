@@ -11,7 +11,7 @@ public class PlayerExperience {
 	public static void CalculatePlayerExperience()
 	{
 		int level = 1;
-		for (int needed = 100; PX >= needed; needed += 100 * (level + 1))
+		for (int needed = 100; PX >= needed; needed += 100 * level)
 			level++;
 		if (level > PL)
 			Global.isPlayerLevelUp = true;

@@ -40,14 +40,17 @@ public class RewardsTests
     public void XPFliesByCoroutineAtTimeScaleZeroAndLevelsUp()
     {
         Init(0).GenerateXPForAchievement(1, Vector3.zero, HUD, 0);
-        PlayerExperience.PX = 99;
-        int xp = CustomAchievementsManager.customAchievements[0].xp, earned = Global.totalXPEarned;
-        Land();
-        Assert.Equal(99 + xp, PlayerExperience.PX);
-        Assert.Equal(earned + xp, Global.totalXPEarned);
+        PlayerExperience.PX = 299;
+        PlayerExperience.CalculatePlayerExperience();
         Assert.Equal(2, PlayerExperience.PL);
+        int xp = CustomAchievementsManager.customAchievements[0].xp, earned = Global.totalXPEarned;
+        PlayerExperience.PX = 300 - xp;
+        Land();
+        Assert.Equal(300, PlayerExperience.PX);
+        Assert.Equal(earned + xp, Global.totalXPEarned);
+        Assert.Equal(3, PlayerExperience.PL);
         Assert.True(MainMenuState.instance.levelUpPopUp.activeSelf);
-        Assert.Equal("2", MainMenuState.instance.levelText.text);
+        Assert.Equal("3", MainMenuState.instance.levelText.text);
     }
 
     [Fact]

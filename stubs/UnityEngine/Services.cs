@@ -46,7 +46,7 @@ namespace UnityEngine
         public static void LogException(Exception e) => EngineHost.WriteLog("exception: ", e);
     }
 
-    public enum SystemLanguage { Arabic, Chinese, ChineseSimplified, ChineseTraditional, English, French, German, Italian, Japanese, Korean, Portuguese, Russian, Spanish, Turkish, Unknown }
+    public enum SystemLanguage { Arabic, Chinese, ChineseSimplified, ChineseTraditional, English, French, German, Indonesian, Italian, Japanese, Korean, Portuguese, Russian, Spanish, Turkish, Unknown }
     public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor, LinuxPlayer }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
