@@ -43,6 +43,7 @@ public class RewardsTests
         PlayerExperience.PX = 299;
         PlayerExperience.CalculatePlayerExperience();
         Assert.Equal(2, PlayerExperience.PL);
+        Global.isPlayerLevelUp = false;
         int xp = CustomAchievementsManager.customAchievements[0].xp, earned = Global.totalXPEarned;
         PlayerExperience.PX = 300 - xp;
         Land();
