@@ -50,7 +50,7 @@ static partial class Program
         });
         Add("android-toast-cancel", "cancel the last toast", a => Java(AndroidNative.instance.CancelToast));
         Add("android-notify", "android-notify ID SECONDS TITLEKEY MESSAGEKEY: schedule a localised notification", a =>
-            Java(() => AndroidNative.instance.SendNotification("game", a[2], a[3], int.Parse(a[1]), int.Parse(a[0]), "", "app_icon", "small_icon", "", "", true)));
+            Java(() => AndroidNative.instance.SendNotification("game", a[2], a[3], int.Parse(a[1]), int.Parse(a[0]), "com.unity3d.player.UnityPlayerActivity", "app_icon", "small_icon", "", "", true)));
         Add("android-notify-cancel", "android-notify-cancel [ID]: cancel one pending notification, or all", a =>
             Java(() => { if (a.Length > 0) AndroidNative.instance.CancelPendingNotification(int.Parse(a[0])); else AndroidNative.instance.CancelAllNotification(); }));
         Add("android-notify-id", "the notification id the Java side hands out", a =>

@@ -67,7 +67,6 @@ public class AndroidNative : MonoBehaviour {
 	public bool IsGoogleAccountAdded()
 	{
 		AndroidJavaClass ajc = new AndroidJavaClass("com.solvalor.android.AndroidNative");
-		ajc.CallStatic("showGallery");
 
 		bool isGoogleAccountAdded = ajc.CallStatic<bool>("hasDeviceGoogleAccount");
 
@@ -76,7 +75,8 @@ public class AndroidNative : MonoBehaviour {
 
 	/// <summary>
 	/// Expects text shaped as pairs such as a=x&amp;b=y. The value of the first pair becomes
-	/// acquisitionSource and the value of the second becomes medium, so that example gives x and y.
+	/// acquisitionSource and the value of the second becomes medium, so that example gives x and y;
+	/// a missing pair or value gives "null".
 	/// </summary>
 	public void SendReferrerData()
 	{
@@ -90,10 +90,10 @@ public class AndroidNative : MonoBehaviour {
 			// The same one-element separator array is reused, now to split each pair on '='.
 			spearator[0] = "=";
 			string[] tempArr = refData[0].Split(spearator, System.StringSplitOptions.None);
-			string[] acqueDetail = refData[1].Split(spearator, System.StringSplitOptions.None);
+			string[] acqueDetail = (refData.Length > 1 ? refData[1] : string.Empty).Split(spearator, System.StringSplitOptions.None);
 
-			acquisitionSource = tempArr[1];
-			medium = acqueDetail[1];
+			acquisitionSource = tempArr.Length > 1 ? tempArr[1] : "null";
+			medium = acqueDetail.Length > 1 ? acqueDetail[1] : "null";
         }
         else
         {
@@ -118,7 +118,9 @@ public class AndroidNative : MonoBehaviour {
 		this.toastMessage=toastMessage;
 		// Android toasts have to be created on the UI thread, so the work is posted with
 		// runOnUiThread instead of being done on Unity's thread.
-		unityActivity.Call("runOnUiThread", new AndroidJavaRunnable(CallUIToast));
+		// Each runnable puts back its own text and duration, so a later ShowToast can't replace them first.
+		string duration = toastDuration;
+		unityActivity.Call("runOnUiThread", new AndroidJavaRunnable(() => { this.toastMessage = toastMessage; toastDuration = duration; CallUIToast(); }));
 	}
 	void CallUIToast()  
 	{
@@ -211,7 +213,7 @@ public class AndroidNative : MonoBehaviour {
 		// separate while base IDs stay below 30.
 		notificationId = ((int)SettingScript.languageSelected * notifIDOffset) + notificationId;
 		
-		ajc.CallStatic("setNotification", name, title, message, secondsFromNow, notificationId, this.mainActivity, largeIconResource, smallIconResource, soundResource, imagePath, vibrate, (int)(0));
+		ajc.CallStatic("setNotification", name, title, message, secondsFromNow, notificationId, mainActivity, largeIconResource, smallIconResource, soundResource, imagePath, vibrate, (int)(0));
 	}
 
 	public void CancelAllNotification()

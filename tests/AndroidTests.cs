@@ -17,9 +17,12 @@ public class AndroidTests
     }
 
     [Fact]
-    public void ReferrerGivesSourceAndMediumOrNull()
+    public void AccountCheckOpensNothingAndReferrerGivesSourceAndMediumOrNull()
     {
         Scene.Load();
+        AndroidDevice.Calls.Clear();
+        Assert.True(AndroidNative.instance.IsGoogleAccountAdded());
+        Assert.EndsWith(".AndroidNative.hasDeviceGoogleAccount()", Assert.Single(AndroidDevice.Calls));
         AndroidDevice.ReferrerData = "utm_source=google-play&utm_medium=organic";
         AndroidNative.instance.SendReferrerData();
         Assert.Equal(("google-play", "organic"), (AndroidNative.instance.acquisitionSource, AndroidNative.instance.medium));
@@ -35,11 +38,11 @@ public class AndroidTests
         try
         {
             SetLanguage("English", Languages.ENGLISH);
-            AndroidNative.instance.SendNotification("game", "loading", "loading", 60, 5, "", "icon", "small", "", "", true);
+            AndroidNative.instance.SendNotification("game", "loading", "loading", 60, 5, "com.unity3d.player.UnityPlayerActivity", "icon", "small", "", "", true);
             Assert.EndsWith(".NotificationHandler.cancelAllNotification()", AndroidDevice.Calls[^2]);
             Assert.Contains("setNotification(game, Loading, Loading, 60, 65, ", AndroidDevice.Calls[^1]);
             SetLanguage("Arabic", Languages.ARABIC);
-            AndroidNative.instance.SendNotification("game", "loading", "loading", 60, 5, "", "icon", "small", "", "", true);
+            AndroidNative.instance.SendNotification("game", "loading", "loading", 60, 5, "com.unity3d.player.UnityPlayerActivity", "icon", "small", "", "", true);
             Assert.Contains("(game, جار التحميل, جار التحميل, 60, 5, ", AndroidDevice.Calls[^1]);
         }
         finally { SetLanguage("English", Languages.ENGLISH); }

@@ -30,8 +30,8 @@ namespace AssemblyCSharp
 		}
 		private static string GetCountryCode()
 		{
-			UnityEngine.AndroidJavaClass ajc = new UnityEngine.AndroidJavaClass("com.solvalor.android.AndroidNative");
-			return  ajc.CallStatic<string>("getCountryCode");
+			using (UnityEngine.AndroidJavaClass ajc = new UnityEngine.AndroidJavaClass("com.solvalor.android.AndroidNative"))
+				return  ajc.CallStatic<string>("getCountryCode");
 		}
 
 

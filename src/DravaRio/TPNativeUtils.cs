@@ -62,8 +62,8 @@ namespace DravaRio
 
         /// <summary>
         /// Calls a static Java method that takes the current activity and returns a string. Any
-        /// exception, including a missing class or method, is caught, and its message is returned
-        /// in place of the value, so callers receive text either way.
+        /// exception, including a missing class or method, is caught, and an empty string is
+        /// returned in place of the value.
         /// </summary>
         private static string GetNativeAndroidStringValue(string methodName)
         {
@@ -76,22 +76,22 @@ namespace DravaRio
                     {
                         // currentActivity is the static field that UnityPlayer exposes; it is
                         // passed as the only argument to the named Java method.
-                        AndroidJavaObject ajo_activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-                        returnValue = cls_NativeAppInfo.CallStatic<string>(methodName, ajo_activity);
+                        using (AndroidJavaObject ajo_activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+                            returnValue = cls_NativeAppInfo.CallStatic<string>(methodName, ajo_activity);
                     }
                 }
 
             }
-            catch (System.Exception e)
+            catch (System.Exception)
             {
-                returnValue = e.Message;
+                returnValue = string.Empty;
             }
             return returnValue;
         }
 
         /// <summary>
         /// The result is always URL-escaped, unlike the getters that take an escape flag. If the
-        /// native call failed, the escaped exception message comes back instead of an ID.
+        /// native call failed, it is empty.
         /// </summary>
         public static string GetAndroidID()
         {
@@ -101,8 +101,7 @@ namespace DravaRio
         }
 
         /// <summary>
-        /// The native string is returned unescaped. If the call fails, it holds an exception
-        /// message instead of device data.
+        /// The native string is returned unescaped. If the call fails, it is empty.
         /// </summary>
         public static string GetCompleteAndroidDeviceInfo()
         {
@@ -206,15 +205,17 @@ namespace DravaRio
             // exception.
             try
             {
-                AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass(ANDROID_CLASS_UNITY_PLAYER);
-                AndroidJavaObject ajo_activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-                AndroidJavaClass cls_AdvertisingIdClient = new AndroidJavaClass(ANDROID_CLASS_ADVERTISING_ID_CLIENT);
-                AndroidJavaObject advertisingInfo = cls_AdvertisingIdClient.CallStatic<AndroidJavaObject>("getAdvertisingIdInfo", ajo_activity);
-                // If Java returns a null ID, ToString throws NullReferenceException, and the catch
-                // below turns that into an empty result.
-                string advertisingID = advertisingInfo.Call<string>("getId").ToString();
-                Debug.Log("GetGoogleAdvertisingIdSynchronous Got GAID: " + advertisingID);
-                return advertisingID;
+                using (AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass(ANDROID_CLASS_UNITY_PLAYER))
+                using (AndroidJavaObject ajo_activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+                using (AndroidJavaClass cls_AdvertisingIdClient = new AndroidJavaClass(ANDROID_CLASS_ADVERTISING_ID_CLIENT))
+                using (AndroidJavaObject advertisingInfo = cls_AdvertisingIdClient.CallStatic<AndroidJavaObject>("getAdvertisingIdInfo", ajo_activity))
+                {
+                    // If Java returns a null ID, ToString throws NullReferenceException, and the catch
+                    // below turns that into an empty result.
+                    string advertisingID = advertisingInfo.Call<string>("getId").ToString();
+                    Debug.Log("GetGoogleAdvertisingIdSynchronous Got GAID: " + advertisingID);
+                    return advertisingID;
+                }
             }
             catch (System.Exception e)
             {
