@@ -43,6 +43,10 @@ public class MoveCollectable : MonoBehaviour
     /// FixedUpdate.
     /// </summary>
     private Vector3 originalScale;
+    /// <summary>
+    /// Time.unscaledTime in Awake; the grow effect in FixedUpdate counts from it.
+    /// </summary>
+    private float spawnTime;
 
     public float animDelay;
     /// <summary>
@@ -144,6 +148,7 @@ public class MoveCollectable : MonoBehaviour
         // here.
         originalPos = transform.position;
         originalScale = transform.localScale;
+        spawnTime = Time.unscaledTime;
         // X and Y start at 0.35 and Z at 0.45. FixedUpdate grows the scale from these values
         // toward originalScale.
         targetScale = new Vector3 (0.35f, 0.35f, 0.45f);
@@ -265,11 +270,11 @@ public class MoveCollectable : MonoBehaviour
                 rigidbody.velocity = transform.up * speed * 3f;
             }
 
-            // The scale moves from targetScale toward originalScale by at most speed / 2 ×
-            // unscaledTime. With an originalScale of (1, 1, 1) the gap is about 1.07 units. At
-            // speed 4 that gap is covered once unscaledTime reaches about 0.54 s, and from then on
+            // The scale moves from targetScale toward originalScale by at most speed / 2 × the
+            // unscaled seconds since spawn. With an originalScale of (1, 1, 1) the gap is about
+            // 1.07 units. At speed 4 that gap is covered about 0.54 s after spawn, and from then on
             // the scale stays at originalScale.
-            transform.localScale = Vector3.MoveTowards(targetScale, originalScale, speed / 2 * Time.unscaledTime);
+            transform.localScale = Vector3.MoveTowards(targetScale, originalScale, speed / 2 * (Time.unscaledTime - spawnTime));
             // turn only grows while it is below 150, but one step can overshoot. For example, with
             // unscaledTime at 3 s a single step adds 3 × 3 × 100 = 900 to lastTurn, so turn jumps
             // from 2.5 to 902.5, and no further additions happen after that.
@@ -455,9 +460,9 @@ public class MoveCollectable : MonoBehaviour
                         // display is not started while onboarding is playing.
                         if(Global.isPlayerLevelUp && !OnBoarding.instance.onBoardingPlaying)
                         {
-                            // The level-up coroutine is started on this component, not on
-                            // MainMenuState, and runs within the frame this icon is destroyed in.
-                            StartCoroutine (MainMenuState.instance.ShowPlayerLevelUp ());
+                            // The level-up coroutine is started on MainMenuState, not on this
+                            // component, so it outlives this icon, which is destroyed this frame.
+                            MainMenuState.instance.StartCoroutine (MainMenuState.instance.ShowPlayerLevelUp ());
                         }
                     }
                     else if (InAppPurchaseScript.instance.isInApp)
@@ -1068,7 +1073,7 @@ public class MoveCollectable : MonoBehaviour
                         // this icon has been added and recalculated.
                         if(Global.isPlayerLevelUp && !OnBoarding.instance.onBoardingPlaying)
                         {
-                            StartCoroutine (MainMenuState.instance.ShowPlayerLevelUp ());
+                            MainMenuState.instance.StartCoroutine (MainMenuState.instance.ShowPlayerLevelUp ());
                         }
                     }
                     else if (InAppPurchaseScript.instance.isInApp)

@@ -634,8 +634,7 @@ public class SpecialItem2 : MonoBehaviour {
 			break;
 		case 7:
 			if (Global.BreakfastDanishPastryCount > 0) {
-				// City 7 lowers the count and hides the piece but does not touch the shadow
-				// objects.
+				shadowObj [transform.childCount - Global.BreakfastDanishPastryCount].SetActive (false);
 				Global.BreakfastDanishPastryCount--;
 				selectedPeace.gameObject.SetActive (false);
 				selectedPeace = null;
