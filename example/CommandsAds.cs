@@ -19,6 +19,15 @@ static partial class Program
         Add("ads-init", "set up VMAX and cache a rewarded video (InititalizeVmax)", a => { VmaxAdManager.instance.InititalizeVmax(); PrintAds(); });
         Add("ads-fail-next", "make the next ad fail to cache", a => VMAXPlugin.FailNextAd = true);
         Add("ads-video", "show the rewarded video (ShowIncentVideoAd)", a => { VmaxAdManager.instance.ShowIncentVideoAd(); PrintAds(); });
+        Add("ads-cache", "cache another rewarded video (RequestIncentVideo)", a => { VmaxAdManager.instance.RequestIncentVideo(); PrintAds(); });
+        Add("ads-abandon", "the SDK presents the rewarded video and the player leaves it before the reward (willPresentAd alone)", a => { VmaxAdManager.instance.willPresentAd("1"); PrintAds(); });
+        Add("ads-away", "the app goes to the background and back (OnApplicationPause), then 1.5 s pass", a =>
+        {
+            EngineHost.Pause(true);
+            EngineHost.Pause(false);
+            EngineHost.Tick(90);
+            PrintAds();
+        });
         Add("ads-interstitial", "cache and show an interstitial", a =>
         {
             VmaxAdManager.instance.RequestInterstial();

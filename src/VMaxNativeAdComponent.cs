@@ -119,8 +119,9 @@ public class VMaxNativeAdComponent : MonoBehaviour
         }
         this.responseParser = responseParser;
         // Needs a camera tagged MainCamera, since Camera.main is used; the added VMaxNativeUtil
-        // runs the image download coroutines.
-        vmaxNativeUtil = Camera.main.gameObject.AddComponent<VMaxNativeUtil>();
+        // runs the image download coroutines, and a later Initialize reuses it.
+        if (vmaxNativeUtil == null)
+            vmaxNativeUtil = Camera.main.gameObject.AddComponent<VMaxNativeUtil>();
         return this;
     }
 

@@ -35,7 +35,7 @@ public class VmaxAdManager : MonoBehaviour
     public int videoAdLimitNo = 100;
     /// <summary>
     /// isVideoStarted is set once the video is presented and makes the next resume run
-    /// CheckAdCondition; isVideoCompleted tells that check the reward already arrived.
+    /// CheckAdCondition; isVideoCompleted tells that check the reward for that video arrived.
     /// </summary>
     public static bool isVideoStarted = false;
     public static bool isVideoCompleted = false;
@@ -55,13 +55,12 @@ public class VmaxAdManager : MonoBehaviour
 
     void Awake()
     {
+        // Only the first copy survives scene loads; a duplicate goes with its scene.
         if (instance == null)
         {
             instance = this;
+            DontDestroyOnLoad(this);
         }
-        // This runs even for a second copy, so a duplicate is not destroyed and also survives
-        // scene loads.
-        DontDestroyOnLoad(this);
         // Static flags keep their values across scene loads, so they are cleared whenever this
         // object wakes.
         isVideoStarted = isVideoCompleted = false;
@@ -174,6 +173,8 @@ public class VmaxAdManager : MonoBehaviour
             // can set isVideoCompleted before CheckAdCondition withdraws the offer.
             if (isVideoStarted)
             {
+                // Cleared here, so only the first resume after a presented video runs the check.
+                isVideoStarted = false;
                 StartCoroutine(CheckAdCondition());
             }
         }
@@ -293,8 +294,10 @@ public class VmaxAdManager : MonoBehaviour
     {
         if (unusedMessae.Equals("1"))
         {
-            // Only the start flag is set; it makes the next resume run CheckAdCondition.
+            // The start flag makes the next resume run CheckAdCondition; the completion flag is
+            // cleared, as this video has not been rewarded yet.
             isVideoStarted = true;
+            isVideoCompleted = false;
         }
         if (unusedMessae.Equals("2"))
         {

@@ -45,6 +45,22 @@ public class AdsTests
     }
 
     [Fact]
+    public void AbandonedVideoIsWithdrawnOnTheFirstResumeOnly()
+    {
+        var ads = Init();
+        ads.willPresentAd("1");
+        EngineHost.Pause(true);
+        EngineHost.Pause(false);
+        EngineHost.Tick(90);
+        Assert.False(VmaxAdManager.isVideoAvailable);
+        ads.RequestIncentVideo();
+        EngineHost.Pause(true);
+        EngineHost.Pause(false);
+        EngineHost.Tick(90);
+        Assert.True(VmaxAdManager.isVideoAvailable);
+    }
+
+    [Fact]
     public void InterstitialCachesAndShows()
     {
         var ads = Init();
@@ -95,5 +111,13 @@ public class AdsTests
         Assert.True(EngineHost.RunUntil(() => failed, 600));
         button.onClick.Invoke();
         Assert.Equal(0, plugin.iconClicks);
+
+        string placeholder = Path.Combine(Path.GetTempPath(), "placeholder-" + Guid.NewGuid().ToString("N") + ".png");
+        File.WriteAllText(placeholder, "not an image, so 8x8");
+        (plugin, button, icon) = Icon(new Uri(placeholder).AbsoluteUri);
+        failed = false;
+        icon.AdViewDidFailedToCacheAd += (s, e) => failed = true;
+        plugin.cacheAd();
+        Assert.True(EngineHost.RunUntil(() => failed, 600));
     }
 }
