@@ -32,6 +32,13 @@ static partial class Program
             EngineHost.Tick(2);
             PrintStore();
         });
+        Add("store-reload", "store-reload [purchases]: set the purchase count and load the store again (StartProcessRef)", a =>
+        {
+            if (a.Length > 0) Global.noOfPurchasesDone = int.Parse(a[0]);
+            ServerIAPHandler.Instance.StartProcessRef();
+            EngineHost.Tick(2);
+            PrintStore();
+        });
         Add("store-buy", "store-buy sku: buy a product through the store (the stand-in answers unpaid)", a =>
         {
             ServerIAPHandler.Instance.BuyConsumable(a[0]);

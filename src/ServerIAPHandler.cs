@@ -49,6 +49,7 @@ public class ServerIAPHandler : MonoBehaviour
 
     public bool isDownloadDone = false;
     bool isNewFile = false;
+    bool sceneHandlersAdded = false;
     #endregion
 
     public IEnumerator coroutine;
@@ -175,11 +176,11 @@ public class ServerIAPHandler : MonoBehaviour
             path = serverControlDataLocalPath;
         }
 
-        if (coroutine == null)
+        if (coroutine != null)
         {
-            coroutine = DownloadData(path);
+            StopCoroutine(coroutine);
         }
-        StopCoroutine(coroutine);
+        coroutine = DownloadData(path);
         StartCoroutine(coroutine);
 
         yield return new WaitUntil(() => isDownloadDone);
@@ -205,8 +206,12 @@ public class ServerIAPHandler : MonoBehaviour
         {
             serverControlFileLocalVersion = "0";
             Debug.LogError("**** IN Error After loading and staring loading again :(");
+            // The local load reads the saved or bundled text before its first yield, so it is
+            // parsed here the same way as above.
             StartCoroutine(DownloadData(serverControlDataLocalPath));
-            node = JSON.Parse(serverControlJSONData);
+            serverControlFullJSON = serverControlJSONData;
+            node = JSON.Parse(serverControlJSONData)[Global.noOfPurchasesDone == 0 ? "NonPayer" : "Payer"];
+            serverControlJSONData = node.ToString(3);
         }
 		if (!isNewFile)
 		{
@@ -235,6 +240,7 @@ public class ServerIAPHandler : MonoBehaviour
     {
         downloadTimer = 0;
         isDownloadingFromServer = false;
+        AssetBundleSprites.Clear();
 
 
         if (path == serverControlDataLocalPath)
@@ -273,7 +279,15 @@ public class ServerIAPHandler : MonoBehaviour
                 }
                 catch
                 {
-                    DownloadData(serverControlDataLivePath);
+                }
+                // A saved bundle that does not load is deleted and the store is downloaded again;
+                // should that fail too, the local load then uses the bundled assets.
+                if (_bundle == null)
+                {
+                    File.Delete(serverControlAssetBundleLocalPath);
+                    coroutine = DownloadData(serverControlDataLivePath);
+                    StartCoroutine(coroutine);
+                    yield break;
                 }
                 AssetBundleRequest assets = _bundle.LoadAllAssetsAsync<Sprite>();
                 yield return assets;
@@ -345,6 +359,15 @@ public class ServerIAPHandler : MonoBehaviour
             AssetBundleData = null;
             AssetBundleData = byteData;
             AssetBundle _bundle = AssetBundle.LoadFromMemory(byteData);
+            // A failed download, or a bundle that does not load, falls back to the saved or bundled
+            // data, as a lost connection does, and the version is not marked updated.
+            if (www1.error != null || www2.error != null || www3.error != null || _bundle == null)
+            {
+                coroutine = DownloadData(serverControlDataLocalPath);
+                this.localPath = serverControlDataLocalPath;
+                StartCoroutine(coroutine);
+                yield break;
+            }
             AssetBundleRequest assets = _bundle.LoadAllAssetsAsync<Sprite>();
             yield return assets;
             for (int i = 0; i < assets.allAssets.Length; i++)
@@ -551,6 +574,12 @@ public class ServerIAPHandler : MonoBehaviour
             GetData.Invoke(Node, AssetBundleSprites);
         }
 
+        // The scene handlers are added once, however often the data is localized.
+        if (sceneHandlersAdded)
+        {
+            return;
+        }
+        sceneHandlersAdded = true;
         SceneManager.sceneLoaded += (Scene scene, LoadSceneMode mode) =>
         {
             StartCoroutine("InvokeGetDataMethod");

@@ -15,10 +15,11 @@ public class StoreTests
 {
     static string Saved(string name) => Path.Combine(Application.persistentDataPath, name);
 
-    static JSONNode Load(int purchases = 0, bool online = false)
+    static JSONNode Load(int purchases = 0, bool online = false, byte[] savedBundle = null)
     {
         foreach (string f in new[] { "ServerControlData.txt", "ServerControlLocalizedData.txt", "servercontrolassetbundle" })
             File.Delete(Saved(f));
+        if (savedBundle != null) File.WriteAllBytes(Saved("servercontrolassetbundle"), savedBundle);
         Global.noOfPurchasesDone = purchases;
         InAppPurchaseScript.typeOfPayer = TypeOfPayer.NonPayer;
         Application.internetReachability = online ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
@@ -44,34 +45,45 @@ public class StoreTests
     }
 
     [Fact]
-    public void PayerListIsChosenAfterAPurchase()
+    public void PayerListIsChosenWhenTheStoreReloadsAfterAPurchase()
     {
-        Assert.Equal("4000", Load(purchases: 1)["iapMSData"][0]["coinRewarded"].Value);
+        Assert.Equal("2000", Load()["iapMSData"][0]["coinRewarded"].Value);
+        Global.noOfPurchasesDone = 1;
+        ServerIAPHandler.Instance.StartProcessRef();
+        Assert.True(EngineHost.RunUntil(() => JSON.Parse(ServerIAPHandler.Instance.serverControlLocalizedJSON)["iapMSData"][0]["coinRewarded"].Value == "4000", 60));
     }
 
     [Fact]
     public void SceneLoadHandsTheStoreDataToGetDataAgain()
     {
         Load();
+        ServerIAPHandler.Instance.LocalizeData();
         JSONNode got = null;
-        ServerIAPHandler.Instance.GetData += (node, sprites) => got = node;
+        int calls = 0;
+        ServerIAPHandler.Instance.GetData += (node, sprites) => { got = node; calls++; };
         ServerDataHandler.instance.LoadNextScene();
-        Assert.True(EngineHost.RunUntil(() => got != null, 60));
+        EngineHost.Tick(60);
+        Assert.Equal(1, calls);
         Assert.Equal("Store", got["miniStoreTitle"][0]["Title"].Value);
         Assert.Null(GameObject.Find("StartCheck"));
     }
 
-    [Fact]
-    public void LiveLoadReadsUtf16LocalizationAndWritesStorePricesBack()
+    static int FreePort()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
+        return port;
+    }
+
+    // Serves the three live files, the config as given, and points GAME_WEB at the server.
+    static HttpListener Serve(string data)
+    {
+        int port = FreePort();
         var web = new HttpListener();
         web.Prefixes.Add($"http://127.0.0.1:{port}/");
         web.Start();
-        string data = File.ReadAllText(Path.Combine(EngineHost.ResourcesPath, "ServerControlData.txt")).Replace("\"1000\"", "\"1500\"");
         byte[] csv = Encoding.Unicode.GetBytes("KEY,English\nstore_title,Live store\n");
         Task.Run(() =>
         {
@@ -87,6 +99,19 @@ public class StoreTests
             }
         });
         Environment.SetEnvironmentVariable("GAME_WEB", $"http://127.0.0.1:{port}");
+        return web;
+    }
+
+    static void StopServing(HttpListener web)
+    {
+        Environment.SetEnvironmentVariable("GAME_WEB", null);
+        web?.Stop();
+    }
+
+    [Fact]
+    public void LiveLoadReadsUtf16LocalizationAndWritesStorePricesBack()
+    {
+        var web = Serve(File.ReadAllText(Path.Combine(EngineHost.ResourcesPath, "ServerControlData.txt")).Replace("\"1000\"", "\"1500\""));
         try
         {
             JSONNode store = Load(online: true);
@@ -96,11 +121,25 @@ public class StoreTests
             Assert.Equal("live_banner", ServerIAPHandler.AssetBundleSprites[0].name);
             Assert.Contains("0,99 €", File.ReadAllText(Saved("ServerControlData.txt")));
         }
-        finally
+        finally { StopServing(web); }
+    }
+
+    [Fact]
+    public void BadSavedBundleFailedOrBadLiveLoadFallBackToTheBundledStore()
+    {
+        Assert.Equal("Store", Load(savedBundle: new byte[] { 0xff, 0xfe, 0 })["miniStoreTitle"][0]["Title"].Value);
+        Assert.False(File.Exists(Saved("servercontrolassetbundle")));
+        Environment.SetEnvironmentVariable("GAME_WEB", $"http://127.0.0.1:{FreePort()}");
+        HttpListener web = null;
+        try
         {
-            Environment.SetEnvironmentVariable("GAME_WEB", null);
-            web.Stop();
+            Assert.Equal("Store", Load(online: true)["miniStoreTitle"][0]["Title"].Value);
+            Assert.Equal("1.0.0", PlayerPrefs.GetString("ServerControlVersion", "1.0.0"));
+            web = Serve("<html>error</html>");
+            Assert.Equal("Store", Load(online: true)["miniStoreTitle"][0]["Title"].Value);
+            Assert.Equal(2, ServerIAPHandler.AssetBundleSprites.Count);
         }
+        finally { StopServing(web); }
     }
 
     [Fact]

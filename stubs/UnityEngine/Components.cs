@@ -46,10 +46,14 @@ namespace UnityEngine
         readonly string[] assetNames;
         AssetBundle(string[] names) { assetNames = names; }
 
-        /// The bytes are read as UTF-8 text, one asset name a line.
+        /// The bytes are read as UTF-8 text, one asset name a line; like Unity, no data or data that
+        /// can't be read gives null.
         public static AssetBundle LoadFromMemory(byte[] binary)
         {
-            string text = System.Text.Encoding.UTF8.GetString(binary ?? new byte[0]);
+            string text;
+            try { text = new System.Text.UTF8Encoding(false, true).GetString(binary ?? new byte[0]); }
+            catch (System.ArgumentException) { return null; }
+            if (text.Length == 0) return null;
             return new AssetBundle(text.Split('\n').Select(s => s.Trim()).Where(s => s.Length > 0).ToArray());
         }
 
