@@ -21,7 +21,7 @@ public class VmaxAdManager : MonoBehaviour
     private VMAXPlugin vMaxPluginInterstial;
     private VMAXPlugin vMaxPluginIncentVideo;
     private RewardVideo rewardVideo;
-    private WalletElement walletElement1;
+    private WalletElement walletElement;
     /// <summary>
     /// isVideoAvailable becomes true only when request code 1 reports a cached ad, and is cleared
     /// by any other cache report, a failed cache, a collapse, a dismiss, a completed reward or
@@ -73,10 +73,10 @@ public class VmaxAdManager : MonoBehaviour
         // The same currency name ties the wallet element, the reward video and initRewardedVideo
         // together.
         string walletElementName = "Gold Coins";
-        WalletElement walletElement1 = new WalletElement(walletElementName);
-        walletElement1.setCallbackHandlerName(gameObject.name);
-        walletElement1.setWalletListener();
-        walletElement1.setCurrencyIcon("coin");
+        WalletElement walletElement = new WalletElement(walletElementName);
+        walletElement.setCallbackHandlerName(gameObject.name);
+        walletElement.setWalletListener();
+        walletElement.setCurrencyIcon("coin");
         RewardVideo rewardVideo = new RewardVideo(walletElementName);
         rewardVideo.setDelegate();
         rewardVideo.setCallbackHandlerName(gameObject.name);
@@ -255,58 +255,58 @@ public class VmaxAdManager : MonoBehaviour
             status = "Interstial onAdCollapsed requestCode : " + requestCode;
         }
     }
-    public void didInteractWithAd(string unusedMessae)
+    public void didInteractWithAd(string requestCode)
     {
-        if (unusedMessae.Equals("1"))
+        if (requestCode.Equals("1"))
         {
-            status = "VIdeo didInteractWithAd" + unusedMessae;
+            status = "VIdeo didInteractWithAd" + requestCode;
         }
-        if (unusedMessae.Equals("2"))
+        if (requestCode.Equals("2"))
         {
-            status = "Interstial didInteractWithAd requestCode : " + unusedMessae;
+            status = "Interstial didInteractWithAd requestCode : " + requestCode;
         }
     }
-    public void willDismissAd(string unusedMessae)
+    public void willDismissAd(string requestCode)
     {
-        if (unusedMessae.Equals("1"))
+        if (requestCode.Equals("1"))
         {
             isVideoAvailable = false;
             isVideoAvailable = false;
         }
-        if (unusedMessae.Equals("2"))
+        if (requestCode.Equals("2"))
         {
             isInterstialAvailable = false;
-            status = "Interstial willDismissAd requestCode : " + unusedMessae;
+            status = "Interstial willDismissAd requestCode : " + requestCode;
         }
     }
-    public void willLeaveApp(string unusedMessae)
+    public void willLeaveApp(string requestCode)
     {
-        if (unusedMessae.Equals("1"))
+        if (requestCode.Equals("1"))
         {
-            status = "VIdeo willLeaveApp" + unusedMessae;
+            status = "VIdeo willLeaveApp" + requestCode;
         }
-        if (unusedMessae.Equals("2"))
+        if (requestCode.Equals("2"))
         {
-            status = "Interstial willLeaveApp requestCode : " + unusedMessae;
+            status = "Interstial willLeaveApp requestCode : " + requestCode;
         }
     }
-    public void willPresentAd(string unusedMessae)
+    public void willPresentAd(string requestCode)
     {
-        if (unusedMessae.Equals("1"))
+        if (requestCode.Equals("1"))
         {
             // The start flag makes the next resume run CheckAdCondition; the completion flag is
             // cleared, as this video has not been rewarded yet.
             isVideoStarted = true;
             isVideoCompleted = false;
         }
-        if (unusedMessae.Equals("2"))
+        if (requestCode.Equals("2"))
         {
-            status = "Interstial willPresentAd requestCode : " + unusedMessae;
+            status = "Interstial willPresentAd requestCode : " + requestCode;
         }
     }
-    public void onConnectionFailure(string unusedMessae)
+    public void onConnectionFailure(string message)
     {
-        status = "developer onConnectionFailure" + unusedMessae;
+        status = "developer onConnectionFailure" + message;
     }
     public void onRewardVideoPlaybackError(string error)
     {
