@@ -37,7 +37,7 @@ public class MoveCollectable : MonoBehaviour
     /// Starting scale for the grow effect. FixedUpdate recomputes the scale each step from this
     /// value toward originalScale rather than from the current scale.
     /// </summary>
-    private Vector3 targetScale;
+    private Vector3 startScale;
     /// <summary>
     /// Scale the object had when instantiated, used as the upper end of the grow effect in
     /// FixedUpdate.
@@ -151,7 +151,7 @@ public class MoveCollectable : MonoBehaviour
         spawnTime = Time.unscaledTime;
         // X and Y start at 0.35 and Z at 0.45. FixedUpdate grows the scale from these values
         // toward originalScale.
-        targetScale = new Vector3 (0.35f, 0.35f, 0.45f);
+        startScale = new Vector3 (0.35f, 0.35f, 0.45f);
         coinsAdded = 0;
         goldsAdded = 0;
         // If the object has no Rigidbody2D this is null, and whichever branch below sets
@@ -270,11 +270,11 @@ public class MoveCollectable : MonoBehaviour
                 rigidbody.velocity = transform.up * speed * 3f;
             }
 
-            // The scale moves from targetScale toward originalScale by at most speed / 2 × the
+            // The scale moves from startScale toward originalScale by at most speed / 2 × the
             // unscaled seconds since spawn. With an originalScale of (1, 1, 1) the gap is about
             // 1.07 units. At speed 4 that gap is covered about 0.54 s after spawn, and from then on
             // the scale stays at originalScale.
-            transform.localScale = Vector3.MoveTowards(targetScale, originalScale, speed / 2 * (Time.unscaledTime - spawnTime));
+            transform.localScale = Vector3.MoveTowards(startScale, originalScale, speed / 2 * (Time.unscaledTime - spawnTime));
             // turn only grows while it is below 150, but one step can overshoot. For example, with
             // unscaledTime at 3 s a single step adds 3 × 3 × 100 = 900 to lastTurn, so turn jumps
             // from 2.5 to 902.5, and no further additions happen after that.
