@@ -58,7 +58,7 @@ public class SpecialItem2 : MonoBehaviour {
 					// Example: upgradeLevel 2 selects specialItem2Upgrade[2], and renderer i gets
 					// that entry's sprites[i]. The shadow in the same slot is then hidden, and
 					// Fill decides later which shadows to show again.
-					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [5].upgradeLevel].sprites [i];
+					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.cheeseCake].upgradeLevel].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
 			}
@@ -66,7 +66,7 @@ public class SpecialItem2 : MonoBehaviour {
 		case 1: 
 			if (Global.ChocolateTruffleUnlocked != 0) {
 				for (int i = 0; i < specialItem2SpriteRenderer.Length; i++) {
-					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2].upgradeLevel].sprites [i];
+					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.chocolateTruffle].upgradeLevel].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
 			}
@@ -74,7 +74,7 @@ public class SpecialItem2 : MonoBehaviour {
 		case 2: 
 			if (Global.ChurrosUnlocked != 0) {
 				for (int i = 0; i < specialItem2SpriteRenderer.Length; i++) {
-					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2].upgradeLevel].sprites [i];
+					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.churros].upgradeLevel].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
 			}
@@ -82,7 +82,7 @@ public class SpecialItem2 : MonoBehaviour {
 		case 3: 
 			if (Global.DonutUnlocked != 0) {
 				for (int i = 0; i < specialItem2SpriteRenderer.Length; i++) {
-					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2].upgradeLevel;
+					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.donuts].upgradeLevel;
 					 specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [level].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
@@ -91,7 +91,7 @@ public class SpecialItem2 : MonoBehaviour {
 		case 4: 
 			if (Global.CookiesUnlocked != 0) {
 				for (int i = 0; i < specialItem2SpriteRenderer.Length; i++) {
-					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2].upgradeLevel;
+					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.sandwichCookies].upgradeLevel;
 					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [level].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
@@ -100,7 +100,7 @@ public class SpecialItem2 : MonoBehaviour {
 		case 5:
 			if (Global.AsianPuddingUnlocked != 0) {
 				for (int i = 0; i < specialItem2SpriteRenderer.Length; i++) {
-					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2].upgradeLevel;
+					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.asianPudding].upgradeLevel;
 					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [level].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
@@ -109,7 +109,7 @@ public class SpecialItem2 : MonoBehaviour {
 		case 6:
 			if (Global.BBQKeyLimePieUnlock != 0) {
 				for (int i = 0; i < specialItem2SpriteRenderer.Length; i++) {
-					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [0].upgradeLevel;
+					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.MiniKeyLimePie].upgradeLevel;
 					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [level].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
@@ -124,7 +124,7 @@ public class SpecialItem2 : MonoBehaviour {
 					GetComponent<BoxCollider> ().enabled = true;
 				}
 				for (int i = 0; i < specialItem2SpriteRenderer.Length; i++) {
-					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [0].upgradeLevel;
+					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.DanishPastry].upgradeLevel;
 					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [level].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
@@ -138,7 +138,7 @@ public class SpecialItem2 : MonoBehaviour {
 				for (int i = 0; i < specialItem2SpriteRenderer.Length; i++) {
 					// Cities 8 and 9 take their level from productUpgrade slot 3, and Fill prices
 					// these pieces from the same slot.
-					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [3].upgradeLevel;
+					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.Cupcake].upgradeLevel;
 					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [level].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
@@ -150,7 +150,7 @@ public class SpecialItem2 : MonoBehaviour {
 					GetComponent<BoxCollider> ().enabled = true;
 				}
 				for (int i = 0; i < specialItem2SpriteRenderer.Length; i++) {
-					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [3].upgradeLevel;
+					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.cakePop].upgradeLevel;
 					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [level].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
@@ -162,7 +162,7 @@ public class SpecialItem2 : MonoBehaviour {
 					GetComponent<BoxCollider> ().enabled = true;
 				}
 				for (int i = 0; i < specialItem2SpriteRenderer.Length; i++) {
-					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [5].upgradeLevel;
+					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.bubbleTeaFortuneCookies].upgradeLevel;
 					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [level].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
@@ -174,7 +174,7 @@ public class SpecialItem2 : MonoBehaviour {
 					GetComponent<BoxCollider> ().enabled = true;
 				}
 				for (int i = 0; i < specialItem2SpriteRenderer.Length; i++) {
-					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2].upgradeLevel;
+					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.fishAndChipsCherryBakewellTarts].upgradeLevel;
 					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [level].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
@@ -186,7 +186,7 @@ public class SpecialItem2 : MonoBehaviour {
 					GetComponent<BoxCollider> ().enabled = true;
 				}
 				for (int i = 0; i < specialItem2SpriteRenderer.Length; i++) {
-					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2].upgradeLevel;
+					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.alpineBlackForestCake].upgradeLevel;
 					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [level].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
@@ -201,7 +201,7 @@ public class SpecialItem2 : MonoBehaviour {
 				for (int i = 0; i < specialItem2SpriteRenderer.Length; i++) {
 					// City 13 uses productUpgrade slot 4 here and in Fill, so the sprites and the
 					// price follow one upgrade.
-					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [4].upgradeLevel;
+					int level = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.tapasTresLechesCake].upgradeLevel;
 					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [level].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
@@ -210,7 +210,7 @@ public class SpecialItem2 : MonoBehaviour {
 		case 14:
 			if (Global.TessaractChurrosUnlocked != 0) {
 				for (int i = 0; i < specialItem2SpriteRenderer.Length; i++) {
-					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2].upgradeLevel].sprites [i];
+					specialItem2SpriteRenderer [i].sprite = specialItem2UpgradeSprites.specialItem2Upgrade [UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.tessaractChurros].upgradeLevel].sprites [i];
 					shadowObj [i].SetActive (false);
 				} 
 			}
@@ -248,7 +248,7 @@ public class SpecialItem2 : MonoBehaviour {
 					// The ID is a fixed value per city, while price and XP come from
 					// UpgradeManager and Products at the moment Fill runs.
 					productDetails.ID = 11;
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [5];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.cheeseCake];
 					// The price list is indexed by the current upgrade level, so it needs one
 					// entry per level.
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
@@ -277,7 +277,7 @@ public class SpecialItem2 : MonoBehaviour {
 					shadowObj [i].SetActive (true);
 					ProductDetails productDetails = child.GetComponent<ProductDetails> ();
 					productDetails.ID = 25;
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.chocolateTruffle];
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
 					productDetails.XP = Products.ChocolateTruffleXP;
 				}
@@ -291,7 +291,7 @@ public class SpecialItem2 : MonoBehaviour {
 					shadowObj [i].SetActive (true);
 					ProductDetails productDetails = child.GetComponent<ProductDetails> ();
 					productDetails.ID = 65;
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.churros];
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
 					productDetails.XP = Products.churrosXP;
 				}
@@ -310,7 +310,7 @@ public class SpecialItem2 : MonoBehaviour {
 					shadowObj [i].SetActive (true);
 					ProductDetails productDetails = child.GetComponent<ProductDetails> ();
 					productDetails.ID = 132;
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.donuts];
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
 					productDetails.XP = Products.donutXP;
 				}
@@ -329,7 +329,7 @@ public class SpecialItem2 : MonoBehaviour {
 					shadowObj [i].SetActive (true);
 					ProductDetails productDetails = child.GetComponent<ProductDetails> ();
 					productDetails.ID = 188;
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.sandwichCookies];
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
 					productDetails.XP = Products.sandwichCookiesXP;
 				}
@@ -343,7 +343,7 @@ public class SpecialItem2 : MonoBehaviour {
 					shadowObj [i].SetActive (true);
 					ProductDetails productDetails = child.GetComponent<ProductDetails> ();
 					productDetails.ID = 215;
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.asianPudding];
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
 					productDetails.XP = Products.asianPuddingXP;
 				}
@@ -368,7 +368,7 @@ public class SpecialItem2 : MonoBehaviour {
 					shadowObj [i].SetActive (true);
 					ProductDetails productDetails = child.GetComponent<ProductDetails> ();
 					productDetails.ID = 240;
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [0];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.MiniKeyLimePie];
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
 					productDetails.XP = Products.bbqMiniKeyLimePieXP;
 				}
@@ -393,7 +393,7 @@ public class SpecialItem2 : MonoBehaviour {
 					shadowObj [i].SetActive (true);
 					ProductDetails productDetails = child.GetComponent<ProductDetails> ();
 					productDetails.ID = 271;
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [0];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.DanishPastry];
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
 					productDetails.XP = Products.breakfastDanishPastryXP;
 				}
@@ -420,7 +420,7 @@ public class SpecialItem2 : MonoBehaviour {
 					shadowObj [i].SetActive (true);
 					ProductDetails productDetails = child.GetComponent<ProductDetails> ();
 					productDetails.ID = 371;
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [3];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.Cupcake];
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
 					productDetails.XP = Products.waffletCupCakeXP;
 				}
@@ -442,7 +442,7 @@ public class SpecialItem2 : MonoBehaviour {
 					shadowObj [i].SetActive (true);
 					ProductDetails productDetails = child.GetComponent<ProductDetails> ();
 					productDetails.ID = 475;
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [3];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.cakePop];
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
 					productDetails.XP = Products.cakepopXP;
 				}
@@ -465,7 +465,7 @@ public class SpecialItem2 : MonoBehaviour {
 					ProductDetails productDetails = child.GetComponent<ProductDetails> ();
 					productDetails.ID = 530;
 					// City 10 prices from slot 5, the slot Awake reads for this city's sprites.
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [5];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.bubbleTeaFortuneCookies];
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
 					productDetails.XP = Products.FortuneCookiesXP;
 				}
@@ -487,7 +487,7 @@ public class SpecialItem2 : MonoBehaviour {
 					shadowObj [i].SetActive (true);
 					ProductDetails productDetails = child.GetComponent<ProductDetails> ();
 					productDetails.ID = 549;
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.fishAndChipsCherryBakewellTarts];
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
 					productDetails.XP = Products.CherrytratXp;
 				}
@@ -509,7 +509,7 @@ public class SpecialItem2 : MonoBehaviour {
 					shadowObj [i].SetActive (true);
 					ProductDetails productDetails = child.GetComponent<ProductDetails> ();
 					productDetails.ID = 592;
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.alpineBlackForestCake];
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
 					productDetails.XP = Products.BlackForestXp;
 				}
@@ -533,7 +533,7 @@ public class SpecialItem2 : MonoBehaviour {
 					shadowObj [i].SetActive (true);
 					ProductDetails productDetails = child.GetComponent<ProductDetails> ();
 					productDetails.ID = 647;
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [4];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.tapasTresLechesCake];
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
 					productDetails.XP = Products.tresLechesCakeXP;
 				}
@@ -547,7 +547,7 @@ public class SpecialItem2 : MonoBehaviour {
 					shadowObj [i].SetActive (true);
 					ProductDetails productDetails = child.GetComponent<ProductDetails> ();
 					productDetails.ID = 674;
-					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [2];
+					ProductUpgrade productUpgrade = UpgradeManager.productUpgradePerCity [Global.cityID].productUpgrade [(int)UMProductID.tessaractChurros];
 					productDetails.price = productUpgrade.price [productUpgrade.upgradeLevel];
 					productDetails.XP = Products.Space_tessaractChurrosXP;
 				}
