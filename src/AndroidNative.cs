@@ -213,7 +213,7 @@ public class AndroidNative : MonoBehaviour {
 		// separate while base IDs stay below 30.
 		notificationId = ((int)SettingScript.languageSelected * notifIDOffset) + notificationId;
 		
-		ajc.CallStatic("setNotification", name, title, message, secondsFromNow, notificationId, mainActivity, largeIconResource, smallIconResource, soundResource, imagePath, vibrate, (int)(0));
+		ajc.CallStatic("setNotification", name, title, message, secondsFromNow, notificationId, mainActivity, largeIconResource, smallIconResource, soundResource, imagePath, vibrate, 0);
 	}
 
 	public void CancelAllNotification()

@@ -258,8 +258,7 @@ public class ServerIAPHandler : MonoBehaviour
             {
                 using (StreamReader inputFile = new StreamReader(serverControlLocalizationLocalPath))
                 {
-                    string text = inputFile.ReadToEnd();
-                    serverControlLocalizationData = text;
+                    serverControlLocalizationData = inputFile.ReadToEnd();
                 }
             }
             else
@@ -479,11 +478,11 @@ public class ServerIAPHandler : MonoBehaviour
                     {
                         try
                         {
-                            if (!string.IsNullOrEmpty((string)node[dataType][i]["skuName"].Value))
+                            if (!string.IsNullOrEmpty(node[dataType][i]["skuName"].Value))
                             {
-                                if (!string.IsNullOrEmpty(controller.products.WithStoreSpecificID((string)node[dataType][i]["skuName"].Value).metadata.localizedPriceString))
+                                if (!string.IsNullOrEmpty(controller.products.WithStoreSpecificID(node[dataType][i]["skuName"].Value).metadata.localizedPriceString))
                                 {
-                                    node[dataType][i]["price"].Value = controller.products.WithStoreSpecificID((string)node[dataType][i]["skuName"].Value).metadata.localizedPriceString;
+                                    node[dataType][i]["price"].Value = controller.products.WithStoreSpecificID(node[dataType][i]["skuName"].Value).metadata.localizedPriceString;
                                 }
                                 else
                                 {

@@ -72,10 +72,9 @@ namespace ConfigCSharp
 			{
 				ServerDataHandler.reachedCounter+="23 ";
 				ServerDataHandler.reachedCounter+="24 ";
-				string jsonString = dataString;
 				ServerDataHandler.reachedCounter+="25 ";
 				ServerDataHandler.reachedCounter+="26 ";
-				ParseGameDataResult(jsonString);
+				ParseGameDataResult(dataString);
 				ServerDataHandler.reachedCounter+="27 ";
 				ServerDataHandler.progressCounter=0.1f;
 			}

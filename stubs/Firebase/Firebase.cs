@@ -54,7 +54,7 @@ namespace Firebase.Analytics
 
         public static void LogEvent(string name, params Parameter[] parameters)
         {
-            Events.Add(name + "(" + string.Join(",", (object[])parameters) + ")");
+            Events.Add(name + "(" + string.Join(",", parameters) + ")");
         }
     }
 }
