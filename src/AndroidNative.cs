@@ -89,11 +89,11 @@ public class AndroidNative : MonoBehaviour {
 
 			// The same one-element separator array is reused, now to split each pair on '='.
 			spearator[0] = "=";
-			string[] tempArr = refData[0].Split(spearator, System.StringSplitOptions.None);
-			string[] acqueDetail = (refData.Length > 1 ? refData[1] : string.Empty).Split(spearator, System.StringSplitOptions.None);
+			string[] sourcePair = refData[0].Split(spearator, System.StringSplitOptions.None);
+			string[] mediumPair = (refData.Length > 1 ? refData[1] : string.Empty).Split(spearator, System.StringSplitOptions.None);
 
-			acquisitionSource = tempArr.Length > 1 ? tempArr[1] : "null";
-			medium = acqueDetail.Length > 1 ? acqueDetail[1] : "null";
+			acquisitionSource = sourcePair.Length > 1 ? sourcePair[1] : "null";
+			medium = mediumPair.Length > 1 ? mediumPair[1] : "null";
         }
         else
         {

@@ -15,7 +15,7 @@ public class VMaxNativeUtil : MonoBehaviour
         StartCoroutine(downloadImage(context, url, spriteToReplace));
     }
 
-    IEnumerator downloadImage(VMaxNativeAdComponent context, string url, Image sprite)
+    IEnumerator downloadImage(VMaxNativeAdComponent context, string url, Image image)
     {
         WWW www = new WWW(url);
         yield return www;
@@ -35,7 +35,7 @@ public class VMaxNativeUtil : MonoBehaviour
             if(url.Contains("="))
             {
                 url = url.Split('=')[0];
-                StartCoroutine(downloadImage(context, url, sprite));
+                StartCoroutine(downloadImage(context, url, image));
             }
             else
                 context.OnDownLoadComplete(null);
@@ -45,8 +45,8 @@ public class VMaxNativeUtil : MonoBehaviour
             Destroy(downloaded);
             Texture2D texture = new Texture2D(1, 1);
             www.LoadImageIntoTexture(texture);
-            sprite.sprite=Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f,0.5f));
-            context.OnDownLoadComplete(sprite.sprite);
+            image.sprite=Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f,0.5f));
+            context.OnDownLoadComplete(image.sprite);
         }
         www.Dispose();
     }

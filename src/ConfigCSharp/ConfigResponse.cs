@@ -44,8 +44,8 @@ namespace ConfigCSharp
 		{
 			filename=Path.Combine(Application.persistentDataPath,ConfigResponse.SaveFile);
 	
-			RijndaleEnc rijnsa=new RijndaleEnc();
-			byte[] encrptedBytes=rijnsa.Encrypt(fileData,ConfigResponse.JsonEncryptionKey);
+			RijndaleEnc rijndaleEnc=new RijndaleEnc();
+			byte[] encrptedBytes=rijndaleEnc.Encrypt(fileData,ConfigResponse.JsonEncryptionKey);
 			
 			
 			// Any existing file is deleted before the new encrypted bytes are written.
@@ -61,9 +61,9 @@ namespace ConfigCSharp
 		public void ReadDataFromText()
 		{
 			 filename=Path.Combine(Application.persistentDataPath, ConfigResponse.SaveFile);
-			 RijndaleEnc rijnsa=new RijndaleEnc();
+			 RijndaleEnc rijndaleEnc=new RijndaleEnc();
 			 byte[] filBytes=File.ReadAllBytes(filename);
-			 string dataString=rijnsa.Decrypt(filBytes,ConfigResponse.JsonEncryptionKey);
+			 string dataString=rijndaleEnc.Decrypt(filBytes,ConfigResponse.JsonEncryptionKey);
 			// Each step appends a token to ServerDataHandler.reachedCounter so that how far
 			// loading got can be read afterwards. If UpgradeManager throws, for example, the
 			// counter ends with "23 24 25 26 100 EXEC ". progressCounter is set to 0.1 only after
