@@ -359,9 +359,12 @@ public class ServerIAPHandler : MonoBehaviour
             AssetBundleData = byteData;
             AssetBundle _bundle = AssetBundle.LoadFromMemory(byteData);
             // A failed download, or a bundle that does not load, falls back to the saved or bundled
-            // data, as a lost connection does, and the version is not marked updated.
+            // data, as a lost connection does, and the version is not marked updated. A bundle that
+            // did load is unloaded first, so the saved copy of it can load in its place.
             if (www1.error != null || www2.error != null || www3.error != null || _bundle == null)
             {
+                if (_bundle != null)
+                    _bundle.Unload(false);
                 coroutine = DownloadData(serverControlDataLocalPath);
                 this.localPath = serverControlDataLocalPath;
                 StartCoroutine(coroutine);
